@@ -256,7 +256,7 @@ namespace Taldadex
                     // tested against enemies in the third pass.
                     for (int j = 0; j < projectiles.Count; j++)
                     {
-                        if (projectiles[j].ProjType == ProjType.ENEMYPROJECTILE)
+                        if (projectiles[j].ProjType == ProjType.EBullet)
                         {
                             for (int k = 0; k < projectiles[j].Instance.Count; k++)
                             {
@@ -330,7 +330,7 @@ namespace Taldadex
                                 }
                             }
                         }
-                        else if (projectiles[j].ProjType == ProjType.POWERUP)
+                        else if (projectiles[j].ProjType == ProjType.Pickup)
                         {
                             for (int k = 0; k < projectiles[j].Instance.Count; k++)
                             {
@@ -1361,10 +1361,10 @@ namespace Taldadex
                                     for (int l = 0; l < projectiles.Count; l++)
                                     {
 
-                                        // Only player shots (ProjType.PROJECTILE) are checked
+                                        // Only player shots (ProjType.FBullet) are checked
                                         // here, and model 47 is never hit by them. Enemy shots and
                                         // power-ups were handled in the first pass.
-                                        if ((projectiles[l].ProjType == ProjType.PROJECTILE) && (myLevel.MiniLevel[i].Models[j].ModelID != 47))
+                                        if ((projectiles[l].ProjType == ProjType.FBullet) && (myLevel.MiniLevel[i].Models[j].ModelID != 47))
                                         {
                                             removeNow = false;
                                             for (int m = 0; m < projectiles[l].Instance.Count; m++)

@@ -8,6 +8,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using TaldadexLibrary;
+using Taldadex.Gameplay;
 #endregion
 
 namespace Taldadex
@@ -49,7 +50,7 @@ namespace Taldadex
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         particles.ExplosionBitsParticles.AddParticle(pos, Vector3.Zero, 1, 0);
 
-                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Disperse));
 
                         // Project returns pixel coordinates plus a depth in Z. Only X and Y are
                         // kept.
@@ -195,7 +196,7 @@ namespace Taldadex
                         projectiles[29].AddProjectile(pos, matrix.Up * 1000, Vector3.Zero, true, RandomBetween(0.1f, 1), Vector3.Zero);
 
                         // Light value 1.5 against 0.5 in the small kinds.
-                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -389,7 +390,7 @@ namespace Taldadex
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, scale, 0);
                         }
 
-                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -420,7 +421,7 @@ namespace Taldadex
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         particles.ExplosionBitsParticles.AddParticle(pos, Vector3.Zero, 1, 0);
 
-                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -487,7 +488,7 @@ namespace Taldadex
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         particles.ExplosionBitsParticles.AddParticle(pos, Vector3.Zero, 1, 0);
 
-                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -555,7 +556,7 @@ namespace Taldadex
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         particles.ExplosionBitsParticles.AddParticle(pos, Vector3.Zero, 1, 0);
 
-                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 0.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -652,7 +653,7 @@ namespace Taldadex
                         matrix = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0), MathHelper.ToRadians(0), MathHelper.ToRadians(RandomBetween(-180, 180)));
                         projectiles[29].AddProjectile(pos, matrix.Up * 1000, Vector3.Zero, true, RandomBetween(0.1f, 1), Vector3.Zero);
 
-                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -761,7 +762,7 @@ namespace Taldadex
                         matrix = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0), MathHelper.ToRadians(0), MathHelper.ToRadians(RandomBetween(-180, 180)));
                         projectiles[29].AddProjectile(pos, matrix.Up * 1000, Vector3.Zero, true, RandomBetween(0.1f, 1), Vector3.Zero);
 
-                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);
@@ -919,7 +920,7 @@ namespace Taldadex
                         matrix = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0), MathHelper.ToRadians(0), MathHelper.ToRadians(RandomBetween(-180, 180)));
                         projectiles[29].AddProjectile(pos, matrix.Up * 1000, Vector3.Zero, true, RandomBetween(0.1f, 1), Vector3.Zero);
 
-                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Pulsate));
+                        lights.Add(new Lights(pos, 10, 1.5f, LightType.Disperse));
 
                         Vector3 screenPos = device.Viewport.Project(pos, camera.projectionMatrix, camera.viewMatrix, Matrix.Identity);
                         Vector2 screenPos2 = new Vector2(screenPos.X / device.Viewport.Width, screenPos.Y / device.Viewport.Height);

@@ -393,8 +393,8 @@ namespace Taldadex
 
             //set up the sound and music engine
             audio = new AudioBank();
-            audio.SoundToggle = sound;
-            audio.MusicToggle = music;
+            audio.SoundToggle = !sound;
+            audio.MusicToggle = !music;
 
             userInterface = new UserInterface(game);
             // The UI and warp components are added to game.Components on each call. Calling

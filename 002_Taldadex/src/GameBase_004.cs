@@ -624,13 +624,11 @@ namespace Taldadex
             // The device passed in is stored on the object and reused for every draw in this
             // frame.
             device = graphicsDevice;
-            device.RenderState.DepthBufferEnable = true;
-            device.RenderState.AlphaBlendEnable = false;
-            device.RenderState.AlphaTestEnable = false;
+            device.DepthStencilState = DepthStencilState.Default;
+            device.BlendState = BlendState.Opaque;
             // Both texture axes wrap, so texture coordinates beyond 0 to 1 repeat the texture
             // instead of clamping to its edge.
-            device.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            device.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            device.SamplerStates[0] = SamplerState.LinearWrap;
 
 			// Clearing to black comes after the render state is set and before anything is drawn,
 			// so the level, ships, projectiles and particles all land on a fresh frame in that
@@ -661,15 +659,13 @@ namespace Taldadex
                 }
             }
 
-            // These lines put back the same depth, blend, alpha-test and wrap settings set at the
+            // These lines put back the same depth, blend and wrap settings set at the
             // top of Draw. The level, ship and projectile draws between may have changed them.
             // Particles are drawn last so they sit over everything else; moving them earlier would
             // let later opaque geometry cover them.
-            device.RenderState.DepthBufferEnable = true;
-            device.RenderState.AlphaBlendEnable = false;
-            device.RenderState.AlphaTestEnable = false;
-            device.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-            device.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+            device.DepthStencilState = DepthStencilState.Default;
+            device.BlendState = BlendState.Opaque;
+            device.SamplerStates[0] = SamplerState.LinearWrap;
             particles.Draw(camera.viewMatrix, camera.projectionMatrix);
 
 

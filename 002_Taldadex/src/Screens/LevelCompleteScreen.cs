@@ -15,6 +15,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.GamerServices;
 using TaldaDexLibrary;
+using Taldadex.Gameplay;
 #endregion
 
 namespace Taldadex.Screens
