@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Media;
 namespace Taldadex.Screens
 {
@@ -73,12 +72,12 @@ namespace Taldadex.Screens
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Rectangle fullscreen = new Rectangle(0, 0, viewport.Width, viewport.Height);
 
-            // The fade is applied through RGB rather than alpha, because the None blend mode
+            // The fade is applied through RGB rather than alpha, because the Opaque blend state
             // ignores alpha. At alpha 128 the image is drawn at half brightness instead of being
             // see-through.
             byte fade = TransitionAlpha;
 
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             
             spriteBatch.Draw(backgroundTexture, fullscreen, new Color(fade, fade, fade));
 

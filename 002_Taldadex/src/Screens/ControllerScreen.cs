@@ -47,11 +47,11 @@ namespace Taldadex.Screens
             // The texture fades with the screen transition through the alpha of a white tint.
             byte falpha = TransitionAlpha;
 
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Draws the controller layout
 
-            ScreenManager.SpriteBatch.Draw(tex, border, new Color(255, 255, 255, falpha));
+            ScreenManager.SpriteBatch.Draw(tex, border, new Color(255, 255, 255, (int)falpha));
 
             ScreenManager.SpriteBatch.End();
 

@@ -62,12 +62,12 @@ namespace Taldadex.Screens
             bool sound = false;
             bool music = false;
 
-            if (this.ScreenManager.Sound == SettingsMenuScreen.Settings.Sound.Off)
+            if (this.ScreenManager.Sound == ScreenManager.Toggle.Off)
             {
                 sound = true;
             }
 
-            if (this.ScreenManager.Music == SettingsMenuScreen.Settings.Music.Off)
+            if (this.ScreenManager.Music == ScreenManager.Toggle.Off)
             {
                 music = true;
             }
@@ -257,18 +257,4 @@ namespace Taldadex.Screens
                 ScreenManager.FadeBackBufferToBlack(255 - TransitionAlpha);
         }
     }
-    #region ScreenState Enum
-
-    /// <summary>
-    /// Enumerates the states a screen can be in.
-    /// </summary>
-    public enum ScreenState
-    {
-        TransitionOn,
-        Active,
-        TransitionOff,
-        Hidden,
-    }
-
-    #endregion ScreenState Enum
 }

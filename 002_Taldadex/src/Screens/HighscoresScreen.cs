@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using Taldadex.Gameplay;
 
 namespace Taldadex.Screens
 {
@@ -143,7 +142,7 @@ namespace Taldadex.Screens
                 center.X += transitionOffset * 512;
             
             
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             string text = "Combined High Score   " + ScreenManager.CombinedTotal.ToString();
             // Half the full width is used as the origin so the line is centred on the point.
             Vector2 textsize = ScreenManager.Font.MeasureString(text) / 2;
@@ -152,7 +151,7 @@ namespace Taldadex.Screens
             foreach (char c in text)
             {
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), center + new Vector2(1, 1),
-                    new Color(50, 50, 50, TransitionAlpha),
+                    new Color(50, 50, 50, (int)TransitionAlpha),
                     0, textsize,
                     scale, SpriteEffects.None,
                     0);
@@ -171,7 +170,7 @@ namespace Taldadex.Screens
             {
                 // The second line sits one sixteenth of the viewport height below the first.
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), center + new Vector2(1, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height/16),
-                    new Color(50, 50, 50, TransitionAlpha),
+                    new Color(50, 50, 50, (int)TransitionAlpha),
                     0, textsize,
                     scale, SpriteEffects.None,
                     0);

@@ -177,7 +177,7 @@ namespace Taldadex.Screens
             // The Y start is derived from the viewport width, not its height. For example, at
             // 1280x720 the first row starts at y = 320.
             Vector2 position = new Vector2(viewport.Width / 2, ScreenManager.Game.GraphicsDevice.Viewport.Width / 4);
-            Color tcolor = new Color(200, 200, 150, TransitionAlpha);
+            Color tcolor = new Color(200, 200, 150, (int)TransitionAlpha);
             float scale = 1f;
             // Animate the title coming in.
             float yOffset = (float)Math.Pow(TransitionPosition, 2);
@@ -189,7 +189,7 @@ namespace Taldadex.Screens
             else
                 position.X += yOffset * 512;
             // Draw the title.
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Row spacing is one twentieth of the viewport height. At 720 px that is 36 px, so the
             // ten rows cover 360 px below the start.
@@ -203,7 +203,7 @@ namespace Taldadex.Screens
                 {
                     // A dark copy drawn 1 px lower acts as a drop shadow. It is drawn before the
                     // coloured text so the text ends up on top.
-                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(0, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), new Color(50, 50, 50, TransitionAlpha),0f, v, scale, SpriteEffects.None, 0);
+                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(0, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), new Color(50, 50, 50, (int)TransitionAlpha),0f, v, scale, SpriteEffects.None, 0);
                     ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(0, ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), tcolor,0f, v, scale, SpriteEffects.None, 0);
                     // The step uses Font's width plus 2 px of extra tracking, even though the top
                     // layer is drawn with Font2. If the two fonts differ in width, the glyphs may

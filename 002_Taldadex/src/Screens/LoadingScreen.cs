@@ -136,10 +136,10 @@ namespace Taldadex.Screens
 
                 // The text alpha follows this screen's transition, so the message fades in with
                 // it.
-                Color color = new Color(255, 255, 255, TransitionAlpha);
+                Color color = new Color(255, 255, 255, (int)TransitionAlpha);
 
                 // Draw the text.
-                spriteBatch.Begin();
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                 spriteBatch.DrawString(font, message, textPosition, color);
                 spriteBatch.End();
             }
