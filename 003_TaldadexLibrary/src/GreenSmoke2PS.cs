@@ -32,8 +32,8 @@ namespace TaldadexLibrary
             settings.EndVelocity = 0;
 
             // Explicit RGB values give a dark green with no named XNA color.
-            settings.MinColor = new Microsoft.Xna.Framework.Graphics.Color(0, 50, 0);
-            settings.MaxColor = new Microsoft.Xna.Framework.Graphics.Color(30, 120, 30);
+            settings.MinColor = new Color(0, 50, 0);
+            settings.MaxColor = new Color(30, 120, 30);
 
             settings.MinRotateSpeed = -5;
             settings.MaxRotateSpeed = 5;

@@ -18,13 +18,16 @@ namespace TaldadexLibrary
         /// Four random bytes packed as a Color, read by the shader as per-particle random values.
         /// </summary>
         public Color Random;
-        public Vector2 Time;
+        /// <summary>
+        /// Birth time in seconds, the scale and the rotation given to AddParticle.
+        /// </summary>
+        public Vector3 Time;
 
 
         /// <summary>
         /// Size of this vertex structure in bytes.
         /// </summary>
-        public const int SizeInBytes = 36;
+        public const int SizeInBytes = 40;
 
 
         /// <summary>
@@ -33,14 +36,14 @@ namespace TaldadexLibrary
         public static readonly VertexElement[] VertexElements =
         {
             // Float3 at offset zero receives the particle Position.
-            new VertexElement(0, 0, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Position, 0),
+            new VertexElement(0, VertexElementFormat.Vector3, VertexElementUsage.Position, 0),
 
             // Next comes the particle Velocity, a random color and the
             // particle's time values.
 
-            new VertexElement(0, 12, VertexElementFormat.Vector3, VertexElementMethod.Default, VertexElementUsage.Normal, 0),
-            new VertexElement(0, 24, VertexElementFormat.Color, VertexElementMethod.Default, VertexElementUsage.Color, 0),
-            new VertexElement(0, 28, VertexElementFormat.Vector2, VertexElementMethod.Default, VertexElementUsage.TextureCoordinate, 0),
+            new VertexElement(12, VertexElementFormat.Vector3, VertexElementUsage.Normal, 0),
+            new VertexElement(24, VertexElementFormat.Color, VertexElementUsage.Color, 0),
+            new VertexElement(28, VertexElementFormat.Vector3, VertexElementUsage.TextureCoordinate, 0),
 
         };
     }
