@@ -78,13 +78,11 @@ namespace TaldadexLibrary
         }
 
         /// <summary>
-        /// Releases the effect; the live particles go with it, as there is nothing left to draw
-        /// them with.
+        /// Drops the live particles: their texture goes with the content manager, which the owner
+        /// unloads alongside (the system itself stays in the game's components).
         /// </summary>
         protected override void UnloadContent()
         {
-            effect.Dispose();
-            blendState.Dispose();
             liveParticles = 0;
         }
 
