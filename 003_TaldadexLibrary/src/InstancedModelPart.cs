@@ -112,8 +112,7 @@ namespace TaldaDexLibrary
             }
 
             // Recreate the index buffer.
-            indexBuffer = new IndexBuffer(graphicsDevice, sizeof(UInt16) * instanceIndices.Length , BufferUsage.None, IndexElementSize.SixteenBits);
-            // The buffer size is in bytes, two per 16-bit index.
+            indexBuffer = new IndexBuffer(graphicsDevice, IndexElementSize.SixteenBits, instanceIndices.Length, BufferUsage.None);
             indexBuffer.SetData(instanceIndices);
         }
 
@@ -125,21 +124,12 @@ namespace TaldaDexLibrary
             // Sets the streams, the technique and the shared parameters before the effect begins.
             SetRenderStates(instancingTechnique, view, projection);
 
-            // Draw the shader instances.
-            effect.Begin();
-
             // Every pass draws all batches, so a multi-pass technique repeats the whole instance
             // list once per pass.
             foreach (EffectPass pass in effect.CurrentTechnique.Passes)
             {
-                pass.Begin();
-
-                DrawShaderInstancing(instanceTransforms);
-
-                pass.End();
+                DrawShaderInstancing(instanceTransforms, pass);
             }
-
-            effect.End();
         }
 
         /// <summary>
@@ -147,10 +137,8 @@ namespace TaldaDexLibrary
         /// </summary>
         private void SetRenderStates(InstancingTechnique instancingTechnique, Matrix view, Matrix projection)
         {
-            // Set the vertex declaration and streams.
-            graphicsDevice.VertexDeclaration = vertexDeclaration;
-            // The stride must match vertexDeclaration, or vertices are read at the wrong offsets.
-            graphicsDevice.Vertices[0].SetSource(vertexBuffer, 0,vertexStride);
+            // Set the vertex stream; the buffer carries its own vertex declaration.
+            graphicsDevice.SetVertexBuffer(vertexBuffer);
             graphicsDevice.Indices = indexBuffer;
 
             // If the instancing technique has changed, update the shader.
@@ -177,7 +165,7 @@ namespace TaldaDexLibrary
         /// <summary>
         /// Draws multiple instances of some geometry using shader constants.
         /// </summary>
-        private void DrawShaderInstancing(Matrix[] instanceTransforms)
+        private void DrawShaderInstancing(Matrix[] instanceTransforms, EffectPass pass)
         {
             // Draw as many copies as will fit inside one shader constant array.
             for (int i = 0; i < instanceTransforms.Length; i += maxInstances)
@@ -195,10 +183,10 @@ namespace TaldaDexLibrary
                 // The whole array is uploaded each time. In a short last batch the slots past
                 // countThisPass still hold older matrices, but no vertices use them.
                 effect.Parameters["InstanceTransforms"].SetValue(tempMatrices);
-                effect.CommitChanges();
+                pass.Apply();
 
                 // Draw the geometry.
-                graphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, countThisPass * vertexCount, 0, countThisPass * indexCount / 3);
+                graphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, countThisPass * indexCount / 3);
             }
         }
     }

@@ -632,9 +632,8 @@ namespace TaldadexLibrary
 
                 if (instanceTransforms != null)
                 {
-                    device.RenderState.DepthBufferEnable = true;
-                    device.RenderState.AlphaBlendEnable = false;
-                    device.RenderState.AlphaTestEnable = false;
+                    device.DepthStencilState = DepthStencilState.Default;
+                    device.BlendState = BlendState.Opaque;
 
                     models[modelID].ModelB.DrawInstances(instanceTransforms, view, projection);
                 }
