@@ -214,9 +214,6 @@ namespace TaldadexLibrary
                     // time.
                     if (bg.Position.Y < 6000 && bg.Position.Y > -2500)
                     {
-                        //Adds alpha onto background Texture2D images, must disable as bg holes may occur
-                        device.RenderState.AlphaBlendEnable = true;
-                        
                         bg.Draw(spriteBatch);
                     }
                 }
@@ -232,8 +229,7 @@ namespace TaldadexLibrary
                 else
                 {
 
-                    device.RenderState.AlphaBlendEnable = true;
-                    device.RenderState.AlphaTestEnable = true;
+                    device.BlendState = BlendState.NonPremultiplied;
 
                     bg.Draw2(view, projection);
                 }
@@ -244,15 +240,13 @@ namespace TaldadexLibrary
 
                 // Depth and alpha states are reset after the batch, so the stages draw with depth
                 // testing and without alpha.
-                device.RenderState.DepthBufferEnable = true;
-                device.RenderState.AlphaBlendEnable = false;
-                device.RenderState.AlphaTestEnable = false;
+                device.DepthStencilState = DepthStencilState.Default;
+                device.BlendState = BlendState.Opaque;
 
             #region SamplerState
 
                 // Wrap addressing is set for sampler 0 before the stages draw.
-                device.SamplerStates[0].AddressU = TextureAddressMode.Wrap;
-                device.SamplerStates[0].AddressV = TextureAddressMode.Wrap;
+                device.SamplerStates[0] = SamplerState.LinearWrap;
 
             #endregion
 

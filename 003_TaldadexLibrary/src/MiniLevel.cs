@@ -183,7 +183,7 @@ namespace TaldadexLibrary
                                                 }
                                                 else
                                                 {
-                                                    if (models[d].Instance[k].iData.TempV4 > 0.2f)
+                                                    if (models[i].Instance[k].iData.TempV4 > 0.2f)
                                                     {
                                                         float oppLeg = models[i].Instance[k].iData.Position.X - models[d].Instance[s].iData.Position.X;
                                                         float hypLeg = models[i].Instance[k].iData.Position.Y - models[d].Instance[s].iData.Position.Y;
@@ -211,7 +211,7 @@ namespace TaldadexLibrary
                                                         projectiles[17].AddProjectile(models[i].Instance[k].iData.Position, -rotationMatrix.Up * 2000, Vector3.Zero, false, 0, models[d].Instance[s].iData.Position);
                                                         // Zeroing TempV4 holds off the next shot until it is
                                                         // above 0.2 again.
-                                                        models[d].Instance[k].iData.TempV4 = 0.0f;
+                                                        models[i].Instance[k].iData.TempV4 = 0.0f;
                                                     }
                                                 }
                                             }

@@ -30,7 +30,8 @@ namespace TaldadexLibrary
         Texture2D inputTexture;
         List<WarpInstance> warpBubbles;
 
-        ResolveTexture2D resolveTarget;
+        Texture2D resolveTarget;
+        Color[] backBufferData;
         RenderTarget2D renderTarget1, renderTarget2;
 
         public Texture2D TextureToWarp
@@ -80,9 +81,8 @@ namespace TaldadexLibrary
             warpBubbles.Add(w);
         }
 
-        protected override void LoadGraphicsContent(bool loadAllContent)
+        protected override void LoadContent()
         {
-            if (loadAllContent)
             {
                 warpEffect = content.Load<Effect>("RadialBlur");
 
@@ -90,21 +90,22 @@ namespace TaldadexLibrary
                 displacementBuffer = new RenderTarget2D(GraphicsDevice,
                     GraphicsDevice.PresentationParameters.BackBufferWidth,
                     GraphicsDevice.PresentationParameters.BackBufferHeight,
-                    1, SurfaceFormat.Vector2);
+                    false, SurfaceFormat.Vector2, DepthFormat.None);
 
-                resolveTarget = new ResolveTexture2D(GraphicsDevice,
+                resolveTarget = new Texture2D(GraphicsDevice,
                     GraphicsDevice.PresentationParameters.BackBufferWidth,
                     GraphicsDevice.PresentationParameters.BackBufferHeight,
-                    1, GraphicsDevice.PresentationParameters.BackBufferFormat);
+                    false, GraphicsDevice.PresentationParameters.BackBufferFormat);
+                backBufferData = new Color[resolveTarget.Width * resolveTarget.Height];
 
                 renderTarget1 = new RenderTarget2D(GraphicsDevice,
                     GraphicsDevice.PresentationParameters.BackBufferWidth,
                     GraphicsDevice.PresentationParameters.BackBufferHeight,
-                    1, GraphicsDevice.PresentationParameters.BackBufferFormat);
+                    false, GraphicsDevice.PresentationParameters.BackBufferFormat, DepthFormat.None);
                 renderTarget2 = new RenderTarget2D(GraphicsDevice,
                     GraphicsDevice.PresentationParameters.BackBufferWidth,
                     GraphicsDevice.PresentationParameters.BackBufferHeight,
-                    1, GraphicsDevice.PresentationParameters.BackBufferFormat);
+                    false, GraphicsDevice.PresentationParameters.BackBufferFormat, DepthFormat.None);
                 
             }
         }
@@ -113,11 +114,10 @@ namespace TaldadexLibrary
         /// content is the game's own ContentManager, so Unload releases every asset loaded through
         /// it, not only the effect.
         /// </summary>
-        protected override void UnloadGraphicsContent(bool unloadAllContent)
+        protected override void UnloadContent()
         {
-            base.UnloadGraphicsContent(unloadAllContent);
+            base.UnloadContent();
 
-            if (unloadAllContent)
             {
                 content.Unload();
                 resolveTarget.Dispose();
@@ -178,19 +178,21 @@ namespace TaldadexLibrary
         private void RenderDisplacement()
         {
             // The scene drawn so far is captured before any render target is switched.
-            GraphicsDevice.ResolveBackBuffer(resolveTarget);
+            GraphicsDevice.GetBackBufferData(backBufferData);
+            resolveTarget.SetData(backBufferData);
 
-            GraphicsDevice.SetRenderTarget(0, renderTarget1);
-            sBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
+            GraphicsDevice.SetRenderTarget(renderTarget1);
+            sBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque);
             sBatch.Draw(resolveTarget, new Rectangle(0, 0, renderTarget1.Width, renderTarget1.Height), Color.White);
             sBatch.End();
-            GraphicsDevice.SetRenderTarget(0, null);
-            // The texture is read only after the target is unset, which resolves it.
-            warpDisplacementTexture = renderTarget1.GetTexture();
+            GraphicsDevice.SetRenderTarget(null);
+            warpDisplacementTexture = renderTarget1;
 
             for (int i = 0; i < warpBubbles.Count; i++)
             {
-                GraphicsDevice.SetRenderTarget(0, renderTarget1);
+                // The two targets take turns, so a bubble never draws into the texture it reads.
+                RenderTarget2D target = (warpDisplacementTexture == renderTarget1) ? renderTarget2 : renderTarget1;
+                GraphicsDevice.SetRenderTarget(target);
                 warpEffect.CurrentTechnique = warpEffect.Techniques["PostProcess"];
                 // These names must match the parameters declared in the RadialBlur effect, or the
                 // lookup returns null.
@@ -201,24 +203,17 @@ namespace TaldadexLibrary
 
 
 
-                EffectPass pass = warpEffect.CurrentTechnique.Passes[0];
-
-                // The pass begins inside an Immediate sprite batch so the sprite is drawn with the
-                // effect's shader rather than the batch's own.
-                warpEffect.Begin();
-                sBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
-                pass.Begin();
+                // The sprite batch draws the sprite with the effect's pixel shader rather than its own.
+                sBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque, null, null, null, warpEffect);
                 sBatch.Draw(warpDisplacementTexture, Vector2.Zero, Color.White);
-                pass.End();
                 sBatch.End();
-                warpEffect.End();
-                GraphicsDevice.SetRenderTarget(0, null);
+                GraphicsDevice.SetRenderTarget(null);
 
                 // Each bubble reads the previous bubble's output, so the distortions stack.
-                warpDisplacementTexture = renderTarget1.GetTexture();
+                warpDisplacementTexture = target;
                 GraphicsDevice.Clear(Color.Black);
 
-                sBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
+                sBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque);
                 sBatch.Draw(warpDisplacementTexture,
                     new Rectangle(0, 0, GraphicsDevice.PresentationParameters.BackBufferWidth, GraphicsDevice.PresentationParameters.BackBufferHeight), Color.White);
                 sBatch.End();
