@@ -1,4 +1,4 @@
-namespace Taldadex.Gameplay
+namespace Taldadex
 {
     /// <summary>
     /// The seven pickup kinds. Their values are the indices of the pickup projectiles.

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using TaldadexLibrary;
-using Taldadex.Gameplay;
 #endregion
 
 namespace Taldadex

@@ -373,7 +373,7 @@ namespace Taldadex.Screens
         {
             Viewport viewport = ScreenManager.Game.GraphicsDevice.Viewport;
             Vector2 position = new Vector2(viewport.Width / 2, ScreenManager.Game.GraphicsDevice.Viewport.Height / 2);
-            Color storetColor = new Color(150, 150, 150, TransitionAlpha);
+            Color storetColor = new Color(150, 150, 150, (int)TransitionAlpha);
             float falpha = 1.0f;
 
             // Squared for easing. At TransitionPosition 0.5 the offset is 0.25, so the text sits
@@ -385,7 +385,7 @@ namespace Taldadex.Screens
             else
                 position.X += transitionOffset * 512;
 
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // The trailing spaces count in the measured width, so they move the centred label left
             // of its column point.
@@ -399,7 +399,7 @@ namespace Taldadex.Screens
             {
                 // Each character is drawn twice: a dark shadow in Font offset by 1,1, then the
                 // grey glyph in Font2 on top.
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 // Moves the next character right by its width in Font plus 2 px.
@@ -412,7 +412,7 @@ namespace Taldadex.Screens
 
             foreach (char c in p1s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -425,7 +425,7 @@ namespace Taldadex.Screens
 
             foreach (char c in player2ls)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -435,7 +435,7 @@ namespace Taldadex.Screens
 
             foreach (char c in p2s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -447,7 +447,7 @@ namespace Taldadex.Screens
 
             foreach (char c in sessionScoreN)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -457,7 +457,7 @@ namespace Taldadex.Screens
 
             foreach (char c in sessionScore.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -469,7 +469,7 @@ namespace Taldadex.Screens
 
             foreach (char c in totalsc)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -479,7 +479,7 @@ namespace Taldadex.Screens
 
             foreach (char c in scoreTally.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);

@@ -15,7 +15,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.GamerServices;
 using TaldaDexLibrary;
-using Taldadex.Gameplay;
 #endregion
 
 namespace Taldadex.Screens
@@ -627,7 +626,7 @@ namespace Taldadex.Screens
             Vector2 position = new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 2, ScreenManager.GraphicsDevice.Viewport.Height / 2);
             // Grey text. Its alpha follows the screen transition, so the tally fades in and out
             // with the menu.
-            Color menuColor = new Color(150, 150, 150, TransitionAlpha);
+            Color menuColor = new Color(150, 150, 150, (int)TransitionAlpha);
             // Make the menu slide into place during transitions, using a
             // power curve to make things look more interesting.
             float scaleMod = 1.0f;
@@ -641,7 +640,7 @@ namespace Taldadex.Screens
             else
                 position.X += transitionOffset * 512;
             
-            ScreenManager.SpriteBatch.Begin();
+            ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Draw each menu entry in turn.                            
             string text = "Player 1 Level Score   ";
@@ -652,7 +651,7 @@ namespace Taldadex.Screens
             Vector2 origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, 1), new Color(50, 50, 50, TransitionAlpha),  0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, 1), new Color(50, 50, 50, (int)TransitionAlpha),  0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, 0), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;                
             }
@@ -663,7 +662,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(p1s.ToString()) / 2;
             foreach (char c in p1s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, 0), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -672,7 +671,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height/24 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height/24 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 24), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -680,7 +679,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(p2s.ToString()) / 2;
             foreach (char c in p2s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 24), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -689,7 +688,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 12 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 12 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 12), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -697,7 +696,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(p1ls.ToString()) / 2;
             foreach (char c in p1ls.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 12 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 12 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 12), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -706,7 +705,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -714,7 +713,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(p2ls.ToString()) / 2;
             foreach (char c in p2ls.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 24 * 3), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -723,7 +722,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 6 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 6 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 6), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -733,7 +732,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(sessionScore.ToString()) / 2;
             foreach (char c in sessionScore.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 6 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 6 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 6), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -742,7 +741,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 4), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
@@ -751,7 +750,7 @@ namespace Taldadex.Screens
             origin = ScreenManager.Font.MeasureString(scoreTally.ToString()) / 2;
             foreach (char c in scoreTally.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, origin, scaleMod, SpriteEffects.None, 0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.GraphicsDevice.Viewport.Width / 4, ScreenManager.GraphicsDevice.Viewport.Height / 4), menuColor, 0, origin, scaleMod, SpriteEffects.None, 0);
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }

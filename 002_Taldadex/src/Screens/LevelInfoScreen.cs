@@ -85,11 +85,11 @@ namespace Taldadex.Screens
             // Fade the popup alpha during transitions.
             byte fade = TransitionAlpha;
 
-            this.ScreenManager.SpriteBatch.Begin();
+            this.ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             if (tex != null)
             {
-                this.ScreenManager.SpriteBatch.Draw(tex, border, new Color(255, 255, 255, fade));
+                this.ScreenManager.SpriteBatch.Draw(tex, border, new Color(255, 255, 255, (int)fade));
             }
 
             this.ScreenManager.SpriteBatch.End();
