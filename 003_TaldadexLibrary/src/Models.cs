@@ -300,6 +300,96 @@ namespace TaldadexLibrary
             }
         }
 
+        /// <summary>
+        /// Moves every instance one frame: a new one becomes Active, it follows the path when there
+        /// is one (or keeps its velocity), its matrices, bones and broad-phase sector are brought up
+        /// to date, the timers the spawners read count seconds, its engine bones emit particles, and
+        /// it is flagged defunct once it has left the bottom of the screen.
+        /// </summary>
+        public void Update(GameTime gameTime, ref Particles particles, ref List<Projectiles> projectiles, ref List<ProjectileData> projectileData, float runningGameTime, ref List<Lights> lights, Vector3 pPos1, Vector3 pPos2, float particlesTimer, bool dead1, bool dead2, AudioBank sb, int difficulty, bool p1A, bool p2A)
+        {
+            float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            foreach (ShipInstance i in instance)
+            {
+                i.iData.Active = true;
+
+                // Models added by MiniLevel.AddNew have no path.
+                if (pathNode != null)
+                {
+                    UpdatePaths(i, gameTime);
+                }
+                i.iData.Position += i.iData.Velocity * elapsed;
+                i.iData.Rotation += i.iData.RotationVelocity * elapsed;
+                i.iData.Rotation = new Vector3(WrapAngle(i.iData.Rotation.X), WrapAngle(i.iData.Rotation.Y), WrapAngle(i.iData.Rotation.Z));
+
+                i.Update(gameTime);
+                i.iData.Sector = Sector(i.iData.Position);
+
+                // Seconds counted for the spawners in GameBase and the model-20 fire in MiniLevel.
+                if (modelID == 18 || modelID == 53)
+                {
+                    i.iData.TempV1 += elapsed;
+                }
+                else if (modelID == 42)
+                {
+                    i.iData.TempV3 += elapsed;
+                }
+                else if (modelID == 20)
+                {
+                    i.iData.TempV4 += elapsed;
+                }
+                else if (modelID == 35)
+                {
+                    i.iData.TempV2 += elapsed;
+                    i.iData.TempV3 += elapsed;
+                    i.iData.TempV4 += elapsed;
+                }
+                else if (modelID == 48)
+                {
+                    i.iData.TempV2 += elapsed;
+                }
+
+                if (particlesTimer > 0.01f)
+                {
+                    foreach (BoneData bone in boneData)
+                    {
+                        ParticleSystem engine = null;
+                        switch (bone.BoneType)
+                        {
+                            case BoneType.Engine:
+                                engine = particles.EnemyEngineFlameParticles;
+                                break;
+                            case BoneType.Engine2:
+                                engine = particles.RedLightParticles;
+                                break;
+                            case BoneType.Engine3:
+                                engine = particles.Engine3Particles;
+                                break;
+                            case BoneType.Jet:
+                                engine = particles.JetEngineParticles;
+                                break;
+                            case BoneType.BigEngine:
+                                engine = particles.BigEngineParticles;
+                                break;
+                            case BoneType.BigEngine2:
+                                engine = particles.BigEngine2Particles;
+                                break;
+                            case BoneType.Booster:
+                                engine = particles.SmokePlumeParticles;
+                                break;
+                        }
+                        if (engine != null)
+                        {
+                            engine.AddParticle(GetBonePosition(i, bone), Vector3.Zero, 1f, 0f);
+                        }
+                    }
+                }
+
+                OutOfScreenRemove(i);
+            }
+        }
+
         public static float WrapAngle(float radians)
         {
             while (radians < -180)
@@ -319,6 +409,19 @@ namespace TaldadexLibrary
         #endregion
 
         #region Model Movement Schemes
+        /// <summary>
+        /// The broad-phase sector, numbered as Projectiles.cs numbers a shot's: X is column + 4 * row
+        /// of 1000-unit cells, Y is 16 + column + 5 * row of cells shifted by 500 units.
+        /// </summary>
+        private static Vector2 Sector(Vector3 p)
+        {
+            int column = p.X > 1000 ? 3 : p.X > 0 ? 2 : p.X > -1000 ? 1 : 0;
+            int row = p.Y > 3000 ? 0 : p.Y > 2000 ? 1 : p.Y > 1000 ? 2 : 3;
+            int column2 = p.X > 1500 ? 4 : p.X > 500 ? 3 : p.X > -500 ? 2 : p.X > -1500 ? 1 : 0;
+            int row2 = p.Y > 3500 ? 0 : p.Y > 2500 ? 1 : p.Y > 1500 ? 2 : p.Y > 500 ? 3 : 4;
+            return new Vector2(column + 4 * row, 16 + column2 + 5 * row2);
+        }
+
         /// <summary>
         /// Prototype
         /// If the instance has left the bottom of the screen, deactivates it and marks it as defunct so it is removed later.
