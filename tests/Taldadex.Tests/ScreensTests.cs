@@ -13,7 +13,7 @@ namespace Taldadex.Tests
         static readonly XmlSerializer serializer = new XmlSerializer(typeof(SaveAccess));
 
         /// <summary>Past the start screen (Start on pad 0), with the save loaded.</summary>
-        static GameHarness StartAtMainMenu(string storage = null)
+        internal static GameHarness StartAtMainMenu(string storage = null)
         {
             GameHarness game = new GameHarness(storage);
             game.Press(0, PadButton.Start);

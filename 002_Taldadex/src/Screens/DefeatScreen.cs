@@ -343,7 +343,7 @@ namespace Taldadex.Screens
 
 
                 }
-                else if (scoreTally < sessionScore)
+                else if (scoreTally < ScreenManager.SessionScore)
                 {
 
                   

@@ -265,15 +265,18 @@ namespace Taldadex.Screens
             // menu when a next level exists.
             MenuEntry level1 = new MenuEntry("Level 1 - The Last Saviour");
 
-            // On Agent difficulty, finishing level Six moves straight to the Vortex. Since the
-            // level is then no longer below 6, no "next level" entry is offered.
+            // On Agent difficulty, finishing level Six moves straight to the Vortex. Its entry is
+            // offered here, since the block below only advances levels below 6.
             if (ScreenManager.Difficulty == (int)LevelMode.Agent && ScreenManager.Level == (int)Levels.Six)
             {
                 ScreenManager.Level++;
+                level1 = new MenuEntry("The Vortex");
+                level1.Selected += NextLevelSelected;
+                MenuEntries.Add(level1);
             }
 
-            // Only levels below 6 advance here. After level Six, or after the Vortex, the screen
-            // offers only the main menu.
+            // Only levels below 6 advance here. After level Six on Cadet or Officer, or after the
+            // Vortex, the screen offers only the main menu.
             if (ScreenManager.Level < 6)
             {
                 ScreenManager.Level++;
