@@ -368,7 +368,7 @@ namespace Taldadex
             {
                 // Begin uses the default deferred sorting, so sprites appear in call order. The
                 // fills are drawn before the vial frames, and the frames are drawn over them.
-                spriteBatch.Begin();
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                 spriteBatch.Draw(this.bordertextureleft, border[0], Color.White);
                 spriteBatch.Draw(this.bordertextureright, border[1], Color.White);
                 // At this point the fill rectangles hold what Update last computed. Before Update

@@ -108,6 +108,8 @@ namespace Taldadex.Tests
             {
                 // As a return from a session leaves them.
                 game.ScreenManager.CombinedTotal = game.ScreenManager.Highscore = 0;
+                for (int i = 0; i < 3; i++)
+                    game.Press(0, PadButton.DPadDown);
                 game.Press(0, PadButton.A);
                 Assert.Equal("HighscoresScreen", game.TopScreen);
                 Assert.Equal(900, game.ScreenManager.CombinedTotal);

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Xna.Framework.GamerServices;
 
 namespace Taldadex.Screens
 {
@@ -10,23 +11,91 @@ namespace Taldadex.Screens
     /// </summary>
     class MainMenuScreen : MenuScreen
     {
+        /// <summary>
+        /// The briefing titles of levels 1 to 7, as LevelCompleteScreen gives them.
+        /// </summary>
+        static readonly string[] levelTitles = { "Level 1   The Last Saviour", "Level 2   Over the Jungle", "Level 3   Station Rescue", "Level 4   Another Galaxy", "Level 5   To the Mother Ship", "Level 6   Alien Infestation", "The Vortex" };
+
+        MenuEntry difficultyMenuEntry;
+        MenuEntry levelMenuEntry;
+
         public MainMenuScreen()
             : base("Main Menu")
         {
+            MenuEntry missionMenuEntry = new MenuEntry("Start Mission");
+            difficultyMenuEntry = new MenuEntry(string.Empty);
+            levelMenuEntry = new MenuEntry(string.Empty);
             MenuEntry highscoresMenuEntry = new MenuEntry("High Scores");
             MenuEntry controlsMenuEntry = new MenuEntry("Controls");
             MenuEntry settingsMenuEntry = new MenuEntry("Settings");
             MenuEntry exitMenuEntry = new MenuEntry("Exit");
 
+            missionMenuEntry.Selected += MissionMenuEntrySelected;
+            difficultyMenuEntry.Selected += DifficultyMenuEntrySelected;
+            levelMenuEntry.Selected += LevelMenuEntrySelected;
             highscoresMenuEntry.Selected += HighscoresMenuEntrySelected;
             controlsMenuEntry.Selected += ControlsMenuEntrySelected;
             settingsMenuEntry.Selected += SettingsMenuEntrySelected;
             exitMenuEntry.Selected += OnCancel;
 
+            MenuEntries.Add(missionMenuEntry);
+            MenuEntries.Add(difficultyMenuEntry);
+            MenuEntries.Add(levelMenuEntry);
             MenuEntries.Add(highscoresMenuEntry);
             MenuEntries.Add(controlsMenuEntry);
             MenuEntries.Add(settingsMenuEntry);
             MenuEntries.Add(exitMenuEntry);
+        }
+
+        public override void LoadContent()
+        {
+            SetMenuEntryText();
+
+            base.LoadContent();
+        }
+
+        /// <summary>
+        /// The highest level that may start on the chosen difficulty: the one the save has
+        /// unlocked (0 counts as 1), and no more than 2 in trial mode. Only Agent unlocks the
+        /// Vortex.
+        /// </summary>
+        int HighestLevel()
+        {
+            int level = ScreenManager.Difficulty == (int)LevelMode.Cadet ? ScreenManager.SaveAccess.ActiveEasyLevel : ScreenManager.Difficulty == (int)LevelMode.Officer ? ScreenManager.SaveAccess.ActiveNormalLevel : ScreenManager.SaveAccess.ActiveHardLevel;
+            return Math.Max(1, Guide.IsTrialMode ? Math.Min(level, 2) : level);
+        }
+
+        /// <summary>
+        /// The choices live on the ScreenManager as Difficulty and Level; a difficulty of 0 (no
+        /// session) shows as Cadet, and a level out of reach as the nearest one that starts.
+        /// </summary>
+        void SetMenuEntryText()
+        {
+            ScreenManager.Difficulty = Math.Max(ScreenManager.Difficulty, (int)LevelMode.Cadet);
+            ScreenManager.Level = Math.Min(Math.Max(ScreenManager.Level, 1), HighestLevel());
+            difficultyMenuEntry.Text = "Difficulty " + (LevelMode)ScreenManager.Difficulty;
+            levelMenuEntry.Text = levelTitles[ScreenManager.Level - 1];
+        }
+
+        void DifficultyMenuEntrySelected(object sender, EventArgs e)
+        {
+            ScreenManager.Difficulty = ScreenManager.Difficulty % 3 + 1;
+            SetMenuEntryText();
+        }
+
+        void LevelMenuEntrySelected(object sender, EventArgs e)
+        {
+            ScreenManager.Level = ScreenManager.Level % HighestLevel() + 1;
+            SetMenuEntryText();
+        }
+
+        /// <summary>
+        /// A new session starts with no carried score; the briefing reads ScreenManager.Level.
+        /// </summary>
+        void MissionMenuEntrySelected(object sender, EventArgs e)
+        {
+            ScreenManager.SessionScore = 0;
+            ScreenManager.AddScreen(new LevelInfoScreen(levelTitles[ScreenManager.Level - 1]));
         }
 
         void HighscoresMenuEntrySelected(object sender, EventArgs e)

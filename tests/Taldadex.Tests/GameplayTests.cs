@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using TaldadexLibrary;
+using Taldadex.Screens;
+using Xunit;
+
+namespace Taldadex.Tests
+{
+    /// <summary>Level 1 on Cadet, started from the main menu and played through the real
+    /// GameplayScreen and GameBase with the virtual pads.</summary>
+    public class GameplayTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Start, Start Mission, Begin Mission; runs until the level plays.</summary>
+        static GameBase StartLevel(GameHarness game)
+        {
+            game.Press(0, PadButton.Start);
+            game.Press(0, PadButton.A);
+            Assert.Equal("LevelInfoScreen", game.TopScreen);
+            game.Press(0, PadButton.A);
+            Assert.True(game.Until(() => game.TopScreen == "GameplayScreen" && game.ScreenManager.GetScreens()[^1].IsActive));
+            GameBase gameBase = Field<GameBase>(game.ScreenManager.GetScreens()[^1], "gameBase");
+            Assert.Equal(1, game.ScreenManager.Difficulty);
+            Assert.Equal(1, game.ScreenManager.Level);
+            return gameBase;
+        }
+
+        [Fact]
+        public void TheShipFliesAndFiresItsFourGuns()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+                List<Projectiles> projectiles = Field<List<Projectiles>>(gameBase, "projectiles");
+                float x = gameBase.playerShip[0].Position.X;
+
+                StartupHook.SetAxis(0, PadAxis.LeftX, 1);
+                game.Frames(20);
+                StartupHook.SetAxis(0, PadAxis.LeftX, 0);
+                Assert.True(gameBase.playerShip[0].Position.X > x + 100);
+
+                // A, B, X and Y fire projectile slots 43, 0, 42 and 44.
+                foreach ((PadButton button, int slot) in new[] { (PadButton.A, 43), (PadButton.B, 0), (PadButton.X, 42), (PadButton.Y, 44) })
+                {
+                    StartupHook.SetButton(0, button, true);
+                    Assert.True(game.Until(() => projectiles[slot].Instance.Count > 0, 30), button.ToString());
+                    StartupHook.SetButton(0, button, false);
+                }
+            }
+        }
+
+        [Fact]
+        public void APickupRefillsItsBarAndTheHudFollows()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+                PlayerShip ship = gameBase.playerShip[0];
+                Rectangle[] fills = Field<Rectangle[]>(gameBase.userInterface, "fills1");
+                int width = fills[2].Width;
+
+                // A red pickup (35) laid on the ship.
+                Field<List<Projectiles>>(gameBase, "projectiles")[35].AddProjectile(ship.Position, Vector3.Zero, Vector3.Zero, false, 0, Vector3.Zero);
+                game.Frames(2);
+                Assert.Equal(52, ship.RedEnergy);
+                Assert.True(fills[2].Width > width);
+            }
+        }
+    }
+}
