@@ -45,6 +45,33 @@ namespace Taldadex.Tests
         }
 
         [Fact]
+        public void PauseResumesAndQuitFilesTheScores()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = GameplayTests.StartLevel(game);
+                game.ScreenManager.SessionScore = 1000;
+
+                game.Press(0, PadButton.Start);
+                Assert.Equal("PauseMenuScreen", game.TopScreen);
+                game.Press(0, PadButton.A);
+                Assert.True(game.Until(() => game.TopScreen == "GameplayScreen" && game.ScreenManager.GetScreens()[^1].IsActive));
+
+                gameBase.score[0] = 2500;
+                game.Press(0, PadButton.Start);
+                game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.A);
+                Assert.Equal("MessageBoxScreen", game.TopScreen);
+                game.Press(0, PadButton.A);
+                Assert.True(game.Until(() => game.TopScreen == "MainMenuScreen"));
+
+                Assert.Equal(2500, Saved(game).Highscores.level1[0]);
+                Assert.Equal(3500, Saved(game).TotalHighscore[0]);
+                Assert.Equal(0, game.ScreenManager.SessionScore);
+            }
+        }
+
+        [Fact]
         public void LevelCompleteFilesUnlocksOfferTheNextLevelAndMainMenuFilesTheSession()
         {
             using (GameHarness game = ScreensTests.StartAtMainMenu())
@@ -101,6 +128,11 @@ namespace Taldadex.Tests
                     screens.AddScreen(complete = Screen("LevelCompleteScreen", 100, 0, true, 0, 0, false));
                     Assert.Equal(new[] { "The Vortex", "Main Menu" }, Entries(complete));
                     Assert.Equal(7, Saved(game).ActiveHardLevel);
+
+                    game.Press(0, PadButton.A);
+                    Assert.Equal("LevelInfoScreen", game.TopScreen);
+                    Assert.Equal("The Vortex", Field(screens.GetScreens()[^1], "menuTitle"));
+                    Assert.Equal(7, screens.Level);
                 }
             }
             finally
@@ -135,6 +167,8 @@ namespace Taldadex.Tests
 
             using (GameHarness game = ScreensTests.StartAtMainMenu(storage))
             {
+                for (int i = 0; i < 3; i++)
+                    game.Press(0, PadButton.DPadDown);
                 game.Press(0, PadButton.A);
                 Assert.Equal("HighscoresScreen", game.TopScreen);
                 Assert.Equal(1500, game.ScreenManager.CombinedTotal);

@@ -17,7 +17,7 @@ namespace Taldadex.Tests
         }
 
         /// <summary>Start, Start Mission, Begin Mission; runs until the level plays.</summary>
-        static GameBase StartLevel(GameHarness game)
+        internal static GameBase StartLevel(GameHarness game)
         {
             game.Press(0, PadButton.Start);
             game.Press(0, PadButton.A);
