@@ -145,16 +145,20 @@ namespace Taldadex.Tests
         public void DefeatFilesTheScoresAndTheBoardsShowThemAfterARestart()
         {
             string storage;
-            using (GameHarness game = ScreensTests.StartAtMainMenu())
+            using (GameHarness game = new GameHarness())
             {
                 storage = game.Storage;
-                ScreenManager screens = game.ScreenManager;
-                screens.Difficulty = 1;
-                screens.Level = 2;
-                screens.SessionScore = 500;
-                GameScreen defeat = Screen("DefeatScreen", 1200, true, 300, true);
-                screens.AddScreen(defeat);
-                Assert.Equal(1500, Saved(game).Highscores.level2[0]);
+                GameBase gameBase = GameplayTests.StartLevel(game);
+                game.ScreenManager.SessionScore = 500;
+                gameBase.score[0] = 1500;
+                // The last life goes: no shield left on 0 lives.
+                gameBase.playerShip[0].Lives = 0;
+                gameBase.playerShip[0].Shield = 0;
+                Assert.True(game.Until(() => game.TopScreen == "DefeatScreen"));
+                game.Frames(2);
+                GameScreen defeat = game.ScreenManager.GetScreens()[^1];
+                Assert.Equal("DefeatScreen", game.TopScreen);
+                Assert.Equal(new[] { 1500, 0 }, Saved(game).Highscores.level1[..2]);
 
                 // The tally ends on the new session score.
                 Assert.True(game.Until(() => (int)Field(defeat, "scoreTally") == 2000));
@@ -162,7 +166,7 @@ namespace Taldadex.Tests
                 game.Press(0, PadButton.A);
                 Assert.Equal("MainMenuScreen", game.TopScreen);
                 Assert.Equal(2000, Saved(game).TotalHighscore[0]);
-                Assert.Equal(0, screens.SessionScore);
+                Assert.Equal(0, game.ScreenManager.SessionScore);
             }
 
             using (GameHarness game = ScreensTests.StartAtMainMenu(storage))

@@ -208,9 +208,8 @@ namespace Taldadex.Screens
                     {
                         gameBase.StopMusic();
                         ScreenManager.AddScreen(new BackgroundScreen());
-                        // Unlike the victory path, endTimer is not reset here. While defeat stays
-                        // set, every later active frame pushes another pair of screens.
                         ScreenManager.AddScreen(new DefeatScreen(gameBase.score[0], gameBase.playerShip[0].Active, gameBase.score[1], gameBase.playerShip[1].Active));
+                        endTimer = 0f;
                     }
                 }
             }
