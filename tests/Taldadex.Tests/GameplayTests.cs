@@ -55,20 +55,50 @@ namespace Taldadex.Tests
         }
 
         [Fact]
-        public void APickupRefillsItsBarAndTheHudFollows()
+        public void AnEnemyShotDownScores()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+
+                // The first wave crosses the middle, where the ship fires straight up.
+                StartupHook.SetButton(0, PadButton.A, true);
+                Assert.True(game.Until(() => gameBase.score[0] > 0, 1200));
+            }
+        }
+
+        [Fact]
+        public void APickupRefillsItsBar()
         {
             using (GameHarness game = new GameHarness())
             {
                 GameBase gameBase = StartLevel(game);
                 PlayerShip ship = gameBase.playerShip[0];
-                Rectangle[] fills = Field<Rectangle[]>(gameBase.userInterface, "fills1");
-                int width = fills[2].Width;
 
                 // A red pickup (35) laid on the ship.
                 Field<List<Projectiles>>(gameBase, "projectiles")[35].AddProjectile(ship.Position, Vector3.Zero, Vector3.Zero, false, 0, Vector3.Zero);
                 game.Frames(2);
                 Assert.Equal(52, ship.RedEnergy);
-                Assert.True(fills[2].Width > width);
+            }
+        }
+
+        [Fact]
+        public void TheHudFollowsTheShip()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+                game.Frames(2);
+                Rectangle[] fills = Field<Rectangle[]>(gameBase.userInterface, "fills1");
+                int energyWidth = fills[1].Width;
+                Assert.Equal("Lives   5", Field<string>(gameBase.userInterface, "p1Lives"));
+
+                // The shield (left trigger) drains Energy, and its bar with it.
+                StartupHook.SetAxis(0, PadAxis.LeftTrigger, 1);
+                game.Frames(20);
+                StartupHook.SetAxis(0, PadAxis.LeftTrigger, 0);
+                Assert.True(gameBase.playerShip[0].Energy < 100);
+                Assert.True(fills[1].Width < energyWidth);
             }
         }
     }
