@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Media;
 using TaldadexLibrary;
 using Taldadex.Screens;
 using Xunit;
@@ -99,6 +100,21 @@ namespace Taldadex.Tests
                 StartupHook.SetAxis(0, PadAxis.LeftTrigger, 0);
                 Assert.True(gameBase.playerShip[0].Energy < 100);
                 Assert.True(fills[1].Width < energyWidth);
+            }
+        }
+
+        [Fact]
+        public void SoundAndMusicPlayWhenOnAndAreSilentWhenOff()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.ScreenManager.Sound = ScreenManager.Toggle.Off;
+                GameBase gameBase = StartLevel(game);
+                AudioBank audio = Field<AudioBank>(gameBase, "audio");
+                game.Frames(2);
+                Assert.False(audio.SoundToggle);
+                Assert.True(audio.MusicToggle);
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
         }
     }
