@@ -169,9 +169,14 @@ namespace TaldadexContentPipelineExtension
     public class ShipInstanceWriter : ContentTypeWriter<ShipInstance>
     {
         /// <summary>
-        /// No Write override is shown, so this writer emits no fields of its own for ShipInstance.
-        /// ShipInstanceContentReader must expect an empty payload.
+        /// The position comes before the spawn time, as ShipInstanceContentReader reads them.
         /// </summary>
+        protected override void Write(ContentWriter output, ShipInstance value)
+        {
+            output.Write(value.iData.Position);
+            output.Write(value.iData.SpawnTime);
+        }
+
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
             return typeof (ShipInstanceContentReader).AssemblyQualifiedName;
@@ -310,8 +315,8 @@ namespace TaldadexContentPipelineExtension
         protected override void Write(ContentWriter output, TaldaDexLibrary.HighScore value)
         {
 
-            // Six fixed blocks of ten values each, level1 through level6 in that order, with no
-            // length prefix. The reader must read 60 values in the same sequence. Any array
+            // Seven fixed blocks of ten values each, level1 through level7 in that order, with no
+            // length prefix. The reader must read 70 values in the same sequence. Any array
             // shorter than ten throws during the build.
             for (int i = 0; i < 10; i++)
             {
@@ -336,6 +341,10 @@ namespace TaldadexContentPipelineExtension
             for (int i = 0; i < 10; i++)
             {
                 output.Write(value.level6[i]);
+            }
+            for (int i = 0; i < 10; i++)
+            {
+                output.Write(value.level7[i]);
             }
             
         }
