@@ -36,8 +36,7 @@ namespace TaldadexLibrary
 
         protected override void InitializeSettings(ParticleSettings settings)
         {
-            // The texture name is WhiteSpot with a capital W, where WhiteSparkPS uses whiteSpot.
-            settings.TextureName = @"Textures\Particle Effects\WhiteSpot";
+            settings.TextureName = @"Textures\Particle Effects\whiteSpot";
 
             settings.MaxParticles = 2000;
 
