@@ -34,7 +34,7 @@ namespace TaldadexContentPipelineExtension
 
         public override InstancedModelContent Process(NodeContent input, ContentProcessorContext context)
         {
-            ModelContent model = context.Convert<NodeContent, ModelContent>(input, "ModelProcessor");
+            ModelContent model = context.Convert<NodeContent, ModelContent>(input, new ModelProcessor());
             CompiledEffectContent effect = context.BuildAndLoadAsset<EffectContent, CompiledEffectContent>(
                 new ExternalReference<EffectContent>(Path.Combine(context.ProjectDirectory, Effect)), EffectProcessor);
 
