@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 using TaldadexLibrary;
 using Taldadex.Screens;
@@ -29,6 +30,53 @@ namespace Taldadex.Tests
             Assert.Equal(1, game.ScreenManager.Difficulty);
             Assert.Equal(1, game.ScreenManager.Level);
             return gameBase;
+        }
+
+        [Fact]
+        public void TheMainMenuStartsAnUnlockedLevelOfTheChosenDifficulty()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Press(0, PadButton.Start);
+                Assert.True(game.Until(() => game.ScreenManager.dataLoaded));
+                game.ScreenManager.SaveAccess.ActiveEasyLevel = 3;
+                game.ScreenManager.SaveAccess.ActiveHardLevel = 7;
+                game.ScreenManager.SessionScore = 500;
+
+                // Level entry: in trial mode no level above 2, else up to the unlocked one.
+                game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.A);
+                game.Press(0, PadButton.A);
+                Assert.Equal(1, game.ScreenManager.Level);
+                try
+                {
+                    Guide.IsTrialMode = false;
+                    game.Press(0, PadButton.A);
+                    game.Press(0, PadButton.A);
+                    Assert.Equal(3, game.ScreenManager.Level);
+
+                    // Difficulty entry: Cadet, Officer, Agent; the Vortex only on Agent.
+                    game.Press(0, PadButton.DPadUp);
+                    game.Press(0, PadButton.A);
+                    game.Press(0, PadButton.A);
+                    Assert.Equal(3, game.ScreenManager.Difficulty);
+                    game.Press(0, PadButton.DPadDown);
+                    for (int i = 0; i < 4; i++)
+                        game.Press(0, PadButton.A);
+                    Assert.Equal(7, game.ScreenManager.Level);
+                }
+                finally
+                {
+                    Guide.IsTrialMode = true;
+                }
+
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.A);
+                Assert.Equal("LevelInfoScreen", game.TopScreen);
+                Assert.Equal(0, game.ScreenManager.SessionScore);
+            }
         }
 
         [Fact]
@@ -78,7 +126,7 @@ namespace Taldadex.Tests
 
                 // A red pickup (35) laid on the ship.
                 Field<List<Projectiles>>(gameBase, "projectiles")[35].AddProjectile(ship.Position, Vector3.Zero, Vector3.Zero, false, 0, Vector3.Zero);
-                game.Frames(2);
+                Assert.True(game.Until(() => ship.RedEnergy != 50, 30));
                 Assert.Equal(52, ship.RedEnergy);
             }
         }

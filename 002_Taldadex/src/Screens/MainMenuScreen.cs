@@ -55,47 +55,61 @@ namespace Taldadex.Screens
         }
 
         /// <summary>
+        /// The chosen difficulty: ScreenManager.Difficulty, where 0 (no session) counts as Cadet.
+        /// </summary>
+        int Difficulty
+        {
+            get { return Math.Max(ScreenManager.Difficulty, (int)LevelMode.Cadet); }
+        }
+
+        /// <summary>
+        /// The chosen level: ScreenManager.Level, brought within 1 and the highest level that may
+        /// start.
+        /// </summary>
+        int Level
+        {
+            get { return Math.Min(Math.Max(ScreenManager.Level, 1), HighestLevel()); }
+        }
+
+        /// <summary>
         /// The highest level that may start on the chosen difficulty: the one the save has
         /// unlocked (0 counts as 1), and no more than 2 in trial mode. Only Agent unlocks the
         /// Vortex.
         /// </summary>
         int HighestLevel()
         {
-            int level = ScreenManager.Difficulty == (int)LevelMode.Cadet ? ScreenManager.SaveAccess.ActiveEasyLevel : ScreenManager.Difficulty == (int)LevelMode.Officer ? ScreenManager.SaveAccess.ActiveNormalLevel : ScreenManager.SaveAccess.ActiveHardLevel;
+            int level = Difficulty == (int)LevelMode.Cadet ? ScreenManager.SaveAccess.ActiveEasyLevel : Difficulty == (int)LevelMode.Officer ? ScreenManager.SaveAccess.ActiveNormalLevel : ScreenManager.SaveAccess.ActiveHardLevel;
             return Math.Max(1, Guide.IsTrialMode ? Math.Min(level, 2) : level);
         }
 
-        /// <summary>
-        /// The choices live on the ScreenManager as Difficulty and Level; a difficulty of 0 (no
-        /// session) shows as Cadet, and a level out of reach as the nearest one that starts.
-        /// </summary>
         void SetMenuEntryText()
         {
-            ScreenManager.Difficulty = Math.Max(ScreenManager.Difficulty, (int)LevelMode.Cadet);
-            ScreenManager.Level = Math.Min(Math.Max(ScreenManager.Level, 1), HighestLevel());
-            difficultyMenuEntry.Text = "Difficulty " + (LevelMode)ScreenManager.Difficulty;
-            levelMenuEntry.Text = levelTitles[ScreenManager.Level - 1];
+            difficultyMenuEntry.Text = "Difficulty " + (LevelMode)Difficulty;
+            levelMenuEntry.Text = levelTitles[Level - 1];
         }
 
         void DifficultyMenuEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.Difficulty = ScreenManager.Difficulty % 3 + 1;
+            ScreenManager.Difficulty = Difficulty % 3 + 1;
             SetMenuEntryText();
         }
 
         void LevelMenuEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.Level = ScreenManager.Level % HighestLevel() + 1;
+            ScreenManager.Level = Level % HighestLevel() + 1;
             SetMenuEntryText();
         }
 
         /// <summary>
-        /// A new session starts with no carried score; the briefing reads ScreenManager.Level.
+        /// Starts a session on the chosen difficulty and level, with no carried score; the
+        /// briefing reads ScreenManager.Level.
         /// </summary>
         void MissionMenuEntrySelected(object sender, EventArgs e)
         {
+            ScreenManager.Difficulty = Difficulty;
+            ScreenManager.Level = Level;
             ScreenManager.SessionScore = 0;
-            ScreenManager.AddScreen(new LevelInfoScreen(levelTitles[ScreenManager.Level - 1]));
+            ScreenManager.AddScreen(new LevelInfoScreen(levelTitles[Level - 1]));
         }
 
         void HighscoresMenuEntrySelected(object sender, EventArgs e)
