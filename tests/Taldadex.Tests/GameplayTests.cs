@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Media;
 using TaldadexLibrary;
 using Taldadex.Screens;
 using Xunit;
@@ -31,6 +33,53 @@ namespace Taldadex.Tests
         }
 
         [Fact]
+        public void TheMainMenuStartsAnUnlockedLevelOfTheChosenDifficulty()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Press(0, PadButton.Start);
+                Assert.True(game.Until(() => game.ScreenManager.dataLoaded));
+                game.ScreenManager.SaveAccess.ActiveEasyLevel = 3;
+                game.ScreenManager.SaveAccess.ActiveHardLevel = 7;
+                game.ScreenManager.SessionScore = 500;
+
+                // Level entry: in trial mode no level above 2, else up to the unlocked one.
+                game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.A);
+                game.Press(0, PadButton.A);
+                Assert.Equal(1, game.ScreenManager.Level);
+                try
+                {
+                    Guide.IsTrialMode = false;
+                    game.Press(0, PadButton.A);
+                    game.Press(0, PadButton.A);
+                    Assert.Equal(3, game.ScreenManager.Level);
+
+                    // Difficulty entry: Cadet, Officer, Agent; the Vortex only on Agent.
+                    game.Press(0, PadButton.DPadUp);
+                    game.Press(0, PadButton.A);
+                    game.Press(0, PadButton.A);
+                    Assert.Equal(3, game.ScreenManager.Difficulty);
+                    game.Press(0, PadButton.DPadDown);
+                    for (int i = 0; i < 4; i++)
+                        game.Press(0, PadButton.A);
+                    Assert.Equal(7, game.ScreenManager.Level);
+                }
+                finally
+                {
+                    Guide.IsTrialMode = true;
+                }
+
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.A);
+                Assert.Equal("LevelInfoScreen", game.TopScreen);
+                Assert.Equal(0, game.ScreenManager.SessionScore);
+            }
+        }
+
+        [Fact]
         public void TheShipFliesAndFiresItsFourGuns()
         {
             using (GameHarness game = new GameHarness())
@@ -55,20 +104,65 @@ namespace Taldadex.Tests
         }
 
         [Fact]
-        public void APickupRefillsItsBarAndTheHudFollows()
+        public void AnEnemyShotDownScores()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+
+                // The first wave crosses the middle, where the ship fires straight up.
+                StartupHook.SetButton(0, PadButton.A, true);
+                Assert.True(game.Until(() => gameBase.score[0] > 0, 1200));
+            }
+        }
+
+        [Fact]
+        public void APickupRefillsItsBar()
         {
             using (GameHarness game = new GameHarness())
             {
                 GameBase gameBase = StartLevel(game);
                 PlayerShip ship = gameBase.playerShip[0];
-                Rectangle[] fills = Field<Rectangle[]>(gameBase.userInterface, "fills1");
-                int width = fills[2].Width;
 
                 // A red pickup (35) laid on the ship.
                 Field<List<Projectiles>>(gameBase, "projectiles")[35].AddProjectile(ship.Position, Vector3.Zero, Vector3.Zero, false, 0, Vector3.Zero);
-                game.Frames(2);
+                Assert.True(game.Until(() => ship.RedEnergy != 50, 30));
                 Assert.Equal(52, ship.RedEnergy);
-                Assert.True(fills[2].Width > width);
+            }
+        }
+
+        [Fact]
+        public void TheHudFollowsTheShip()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+                game.Frames(2);
+                Rectangle[] fills = Field<Rectangle[]>(gameBase.userInterface, "fills1");
+                int energyWidth = fills[1].Width;
+                Assert.Equal("Lives   5", Field<string>(gameBase.userInterface, "p1Lives"));
+
+                // The shield (left trigger) drains Energy, and its bar with it.
+                StartupHook.SetAxis(0, PadAxis.LeftTrigger, 1);
+                game.Frames(20);
+                StartupHook.SetAxis(0, PadAxis.LeftTrigger, 0);
+                Assert.True(gameBase.playerShip[0].Energy < 100);
+                Assert.True(fills[1].Width < energyWidth);
+            }
+        }
+
+        [Fact]
+        public void SoundAndMusicPlayWhenOnAndAreSilentWhenOff()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.ScreenManager.Sound = ScreenManager.Toggle.Off;
+                GameBase gameBase = StartLevel(game);
+                AudioBank audio = Field<AudioBank>(gameBase, "audio");
+                game.Frames(2);
+                Assert.False(audio.SoundToggle);
+                Assert.True(audio.MusicToggle);
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
         }
     }
