@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using SkinnedModel;
+using TaldaDexLibrary;
 using TaldaDexLibrary.LevelData;
 using TaldadexLibrary;
 using Xunit;
@@ -117,6 +119,36 @@ namespace Taldadex.Tests
             {
                 Assert.Equal(shots.Instance[k].iData.Sector, models.Instance[k].iData.Sector);
             }
+        }
+
+        [Fact]
+        public void InstancedModelDrawsEveryTransformInBatchesOfSixty()
+        {
+            using GameHarness harness = new GameHarness();
+            GraphicsDevice device = harness.Game.GraphicsDevice;
+            ContentManager content = new ContentManager(harness.Game.Services, "Content");
+            // ShipB is Ship built as an instanced model, one part per mesh part.
+            Model model = content.Load<Model>("Models\\Ship");
+            InstancedModel ship = content.Load<InstancedModel>("Models\\ShipB");
+            ship.Initialize(device);
+            int parts = 0, triangles = 0;
+            foreach (ModelMesh mesh in model.Meshes)
+            {
+                foreach (ModelMeshPart part in mesh.MeshParts)
+                {
+                    parts++;
+                    triangles += part.PrimitiveCount;
+                }
+            }
+
+            Matrix[] transforms = new Matrix[130];
+            GraphicsMetrics before = device.Metrics;
+            ship.DrawInstances(transforms, Matrix.Identity, Matrix.Identity);
+            GraphicsMetrics drawn = device.Metrics - before;
+
+            // 60, 60 and 10 copies per part.
+            Assert.Equal(3 * parts, drawn.DrawCount);
+            Assert.Equal(130 * triangles, drawn.PrimitiveCount);
         }
     }
 }
