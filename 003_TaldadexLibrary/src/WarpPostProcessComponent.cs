@@ -200,8 +200,11 @@ namespace TaldadexLibrary
                 warpEffect.Parameters["growth"].SetValue(warpBubbles[i].WidthGrowth);
                 warpEffect.Parameters["mag"].SetValue(warpBubbles[i].Strength);
 
-
-
+                // An unblurred copy goes under the blur, so the scene stays on screen wherever the
+                // effect draws nothing (as the placeholder RadialBlur does everywhere).
+                sBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque);
+                sBatch.Draw(warpDisplacementTexture, Vector2.Zero, Color.White);
+                sBatch.End();
 
                 // The sprite batch draws the sprite with the effect's pixel shader rather than its own.
                 sBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque, null, null, null, warpEffect);
