@@ -18,11 +18,16 @@ namespace Taldadex.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        static void Press(GameHarness game, params PadButton[] buttons)
+        {
+            foreach (PadButton button in buttons)
+                game.Press(0, button);
+        }
+
         /// <summary>Start, Start Mission, Begin Mission; runs until the level plays.</summary>
         static GameBase StartLevel(GameHarness game)
         {
-            game.Press(0, PadButton.Start);
-            game.Press(0, PadButton.A);
+            Press(game, PadButton.Start, PadButton.A);
             Assert.Equal("LevelInfoScreen", game.TopScreen);
             game.Press(0, PadButton.A);
             Assert.True(game.Until(() => game.TopScreen == "GameplayScreen" && game.ScreenManager.GetScreens()[^1].IsActive));
@@ -44,26 +49,18 @@ namespace Taldadex.Tests
                 game.ScreenManager.SessionScore = 500;
 
                 // Level entry: in trial mode no level above 2, else up to the unlocked one.
-                game.Press(0, PadButton.DPadDown);
-                game.Press(0, PadButton.DPadDown);
-                game.Press(0, PadButton.A);
-                game.Press(0, PadButton.A);
+                Press(game, PadButton.DPadDown, PadButton.DPadDown, PadButton.A, PadButton.A);
                 Assert.Equal(1, game.ScreenManager.Level);
                 try
                 {
                     Guide.IsTrialMode = false;
-                    game.Press(0, PadButton.A);
-                    game.Press(0, PadButton.A);
+                    Press(game, PadButton.A, PadButton.A);
                     Assert.Equal(3, game.ScreenManager.Level);
 
                     // Difficulty entry: Cadet, Officer, Agent; the Vortex only on Agent.
-                    game.Press(0, PadButton.DPadUp);
-                    game.Press(0, PadButton.A);
-                    game.Press(0, PadButton.A);
+                    Press(game, PadButton.DPadUp, PadButton.A, PadButton.A);
                     Assert.Equal(3, game.ScreenManager.Difficulty);
-                    game.Press(0, PadButton.DPadDown);
-                    for (int i = 0; i < 4; i++)
-                        game.Press(0, PadButton.A);
+                    Press(game, PadButton.DPadDown, PadButton.A, PadButton.A, PadButton.A, PadButton.A);
                     Assert.Equal(7, game.ScreenManager.Level);
                 }
                 finally
@@ -71,9 +68,7 @@ namespace Taldadex.Tests
                     Guide.IsTrialMode = true;
                 }
 
-                game.Press(0, PadButton.DPadUp);
-                game.Press(0, PadButton.DPadUp);
-                game.Press(0, PadButton.A);
+                Press(game, PadButton.DPadUp, PadButton.DPadUp, PadButton.A);
                 Assert.Equal("LevelInfoScreen", game.TopScreen);
                 Assert.Equal(0, game.ScreenManager.SessionScore);
             }
