@@ -70,13 +70,21 @@ public static class StartupHook
         sdl = LoadSdl();
         while (sdl != IntPtr.Zero)
         {
-            if (SDL_WasInit(SDL_INIT_GAMECONTROLLER) != 0 && SDL_NumJoysticks() == 0)
+            if (SDL_WasInit(SDL_INIT_GAMECONTROLLER) != 0)
             {
-                for (int pad = 0; pad < 2; pad++)
+                // Checked again under SDL's joystick lock, so the game cannot quit SDL between the
+                // check and the attach: pads attached after its SDL_Quit would outlive it, never
+                // announced, in the next game's SDL (which would then get no pads at all).
+                SDL_LockJoysticks();
+                if (SDL_WasInit(SDL_INIT_GAMECONTROLLER) != 0 && SDL_NumJoysticks() == 0)
                 {
-                    joysticks[pad] = IntPtr.Zero;
-                    joysticks[pad] = SDL_JoystickOpen(AttachVirtual(pad));
+                    for (int pad = 0; pad < 2; pad++)
+                    {
+                        joysticks[pad] = IntPtr.Zero;
+                        joysticks[pad] = SDL_JoystickOpen(AttachVirtual(pad));
+                    }
                 }
+                SDL_UnlockJoysticks();
             }
             Thread.Sleep(10);
         }
@@ -153,6 +161,12 @@ public static class StartupHook
 
     [DllImport("SDL2", CallingConvention = CallingConvention.Cdecl)]
     static extern int SDL_NumJoysticks();
+
+    [DllImport("SDL2", CallingConvention = CallingConvention.Cdecl)]
+    static extern void SDL_LockJoysticks();
+
+    [DllImport("SDL2", CallingConvention = CallingConvention.Cdecl)]
+    static extern void SDL_UnlockJoysticks();
 
     [DllImport("SDL2", CallingConvention = CallingConvention.Cdecl)]
     static extern int SDL_JoystickAttachVirtualEx(ref SDL_VirtualJoystickDesc desc);

@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Taldadex.Screens;
@@ -25,6 +26,17 @@ namespace Taldadex.Tests
 
         readonly object platform;
         readonly MethodInfo pumpEvents;
+
+        // Xvfb resets when its last client leaves and drops whoever connects meanwhile; SDL then starts
+        // the next game on its offscreen driver, whose 800x480 surface never takes the game's size. A
+        // connection held for the whole run keeps the server from resetting between games.
+        static GameHarness()
+        {
+            XOpenDisplay(null);
+        }
+
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(string name);
 
         /// <summary>Starts the game on a fresh storage directory, or on the given one, and runs frames
         /// until both virtual pads are connected.</summary>
