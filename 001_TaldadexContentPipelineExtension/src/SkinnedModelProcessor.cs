@@ -32,7 +32,7 @@ namespace TaldadexContentPipelineExtension
         {
             BoneContent skeleton = MeshHelper.FindSkeleton(input);
             if (skeleton == null)
-                throw new InvalidContentException("Input skeleton not found.", input.Identity);
+                throw new InvalidContentException("The model has no skeleton to animate.", input.Identity);
             IList<BoneContent> bones = MeshHelper.FlattenSkeleton(skeleton);
 
             // Bones come after their parents, so the root (index 0) has parent -1.
@@ -58,7 +58,7 @@ namespace TaldadexContentPipelineExtension
                 foreach (KeyValuePair<string, AnimationChannel> channel in animation.Value.Channels)
                 {
                     if (!boneMap.TryGetValue(channel.Key, out int bone))
-                        throw new InvalidContentException("Found animation for bone '" + channel.Key + "', which is not part of the skeleton.", input.Identity);
+                        throw new InvalidContentException("An animation channel names bone '" + channel.Key + "', which the skeleton lacks.", input.Identity);
                     foreach (AnimationKeyframe keyframe in channel.Value)
                         clip.Keyframes.Add(new Keyframe { Bone = bone, Time = keyframe.Time, Transform = keyframe.Transform });
                 }

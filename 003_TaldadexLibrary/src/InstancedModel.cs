@@ -16,7 +16,7 @@ namespace TaldaDexLibrary
         InstancingTechnique instancingTechnique = InstancingTechnique.VFetchInstancing;
 
         /// <summary>
-        /// Private constructor, so this class can only be created by deserialization.
+        /// Only the content reader makes these.
         /// </summary>
         private InstancedModel() { }
 

@@ -49,7 +49,9 @@ namespace Taldadex.Tests
                 game.ScreenManager.SessionScore = 500;
 
                 // Level entry: in trial mode no level above 2, else up to the unlocked one.
-                Press(game, PadButton.DPadDown, PadButton.DPadDown, PadButton.A, PadButton.A);
+                Press(game, PadButton.DPadDown, PadButton.DPadDown, PadButton.A);
+                Assert.Equal(2, game.ScreenManager.Level);
+                game.Press(0, PadButton.A);
                 Assert.Equal(1, game.ScreenManager.Level);
                 try
                 {
@@ -149,15 +151,20 @@ namespace Taldadex.Tests
         [Fact]
         public void SoundAndMusicPlayWhenOnAndAreSilentWhenOff()
         {
-            using (GameHarness game = new GameHarness())
+            // Sound Off with Music On, then Sound On with Music Off.
+            foreach (bool soundOff in new[] { true, false })
             {
-                game.ScreenManager.Sound = ScreenManager.Toggle.Off;
-                GameBase gameBase = StartLevel(game);
-                AudioBank audio = Field<AudioBank>(gameBase, "audio");
-                game.Frames(2);
-                Assert.False(audio.SoundToggle);
-                Assert.True(audio.MusicToggle);
-                Assert.Equal(MediaState.Playing, MediaPlayer.State);
+                using (GameHarness game = new GameHarness())
+                {
+                    game.ScreenManager.Sound = soundOff ? ScreenManager.Toggle.Off : ScreenManager.Toggle.On;
+                    game.ScreenManager.Music = soundOff ? ScreenManager.Toggle.On : ScreenManager.Toggle.Off;
+                    GameBase gameBase = StartLevel(game);
+                    AudioBank audio = Field<AudioBank>(gameBase, "audio");
+                    game.Frames(2);
+                    Assert.Equal(!soundOff, audio.SoundToggle);
+                    Assert.Equal(soundOff, audio.MusicToggle);
+                    Assert.Equal(soundOff, MediaPlayer.State == MediaState.Playing);
+                }
             }
         }
     }

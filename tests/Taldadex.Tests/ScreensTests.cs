@@ -84,6 +84,7 @@ namespace Taldadex.Tests
 
                 game.Press(0, PadButton.DPadDown);
                 game.Press(0, PadButton.A);
+                Assert.Equal(ScreenManager.Toggle.Off, game.ScreenManager.Music);
                 game.Press(0, PadButton.A);
                 Assert.Equal(ScreenManager.Toggle.On, game.ScreenManager.Music);
 

@@ -6,7 +6,7 @@ namespace Taldadex.Screens
     #region ScreenState Enum
 
     /// <summary>
-    /// Enumerates the states a screen can be in.
+    /// Where a screen is in its life: coming in, shown, going out, or out of sight.
     /// </summary>
     public enum ScreenState
     {
@@ -19,9 +19,9 @@ namespace Taldadex.Screens
     #endregion ScreenState Enum
 
     /// <summary>
-    /// A screen is a single layer that has update and draw logic, and which can be combined with
-    /// other layers to build up a menu system. The ScreenManager owns the screens, updates them
-    /// from the top down and draws them from the bottom up.
+    /// One layer of the interface with its own update and draw; menus, popups and the game itself
+    /// are stacked from these. The ScreenManager holds the stack, updating the top layer first and
+    /// drawing the bottom layer first.
     /// </summary>
     public abstract class GameScreen
     {
@@ -32,19 +32,18 @@ namespace Taldadex.Screens
         public bool IsPopup { get; protected set; }
 
         /// <summary>
-        /// How long the screen takes to transition on and off. Zero switches it at once.
+        /// Lengths of the fade in and the fade out; TimeSpan.Zero makes the change immediate.
         /// </summary>
         public TimeSpan TransitionOnTime { get; protected set; }
         public TimeSpan TransitionOffTime { get; protected set; }
 
         /// <summary>
-        /// The position of the transition, from zero (fully on, no transition) to one
-        /// (fully off).
+        /// Progress of the transition: 0 while the screen is wholly shown, 1 once it is wholly gone.
         /// </summary>
         public float TransitionPosition { get; protected set; } = 1;
 
         /// <summary>
-        /// The alpha of the transition, from 255 (fully on) to 0 (fully off).
+        /// The opacity matching TransitionPosition: 255 while wholly shown, 0 once wholly gone.
         /// </summary>
         public byte TransitionAlpha
         {
@@ -84,8 +83,8 @@ namespace Taldadex.Screens
         public virtual void UnloadContent() { }
 
         /// <summary>
-        /// Runs the transition. Unlike HandleInput, this is called whether the screen is active,
-        /// hidden or transitioning off.
+        /// Advances the transition once a frame. Every screen in the stack gets this call, covered
+        /// and leaving ones too, whereas HandleInput reaches the active one only.
         /// </summary>
         public virtual void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
         {
@@ -93,7 +92,7 @@ namespace Taldadex.Screens
 
             if (IsExiting)
             {
-                // The screen is going away for good: once the transition finishes, remove it.
+                // Leaving: fade out, then drop out of the manager.
                 ScreenState = ScreenState.TransitionOff;
 
                 if (!UpdateTransition(gameTime, TransitionOffTime, 1))
@@ -103,7 +102,7 @@ namespace Taldadex.Screens
             }
             else if (coveredByOtherScreen)
             {
-                // Another screen is on top: transition off, and stay hidden once finished.
+                // Covered: fade out, then stay Hidden.
                 if (UpdateTransition(gameTime, TransitionOffTime, 1))
                 {
                     ScreenState = ScreenState.TransitionOff;
@@ -115,7 +114,7 @@ namespace Taldadex.Screens
             }
             else
             {
-                // Otherwise the screen transitions on and becomes active.
+                // Uncovered: fade in until Active.
                 if (UpdateTransition(gameTime, TransitionOnTime, -1))
                 {
                     ScreenState = ScreenState.TransitionOn;
@@ -160,8 +159,8 @@ namespace Taldadex.Screens
         public virtual void Draw(GameTime gameTime) { }
 
         /// <summary>
-        /// Tells the screen to go away. Unlike ScreenManager.RemoveScreen, which instantly kills
-        /// the screen, this lets it transition off first.
+        /// Closes the screen. With a TransitionOffTime it fades out and removes itself afterwards;
+        /// without one it leaves the manager at once, as through ScreenManager.RemoveScreen.
         /// </summary>
         public void ExitScreen()
         {

@@ -6,8 +6,8 @@ using Microsoft.Xna.Framework.Graphics;
 namespace Taldadex.Screens
 {
     /// <summary>
-    /// Base class for screens that contain a menu of options: a title at the top and the entries
-    /// below it, moved through with up/down, chosen with A or Start and left with B or Back.
+    /// The base of every menu here: a title over a column of entries. Up and down move through
+    /// the entries, A or Start picks one, B or Back leaves.
     /// The title and entries stay in the top fifth of the screen, above the pictures and score
     /// rows the subclasses draw.
     /// </summary>
@@ -18,7 +18,7 @@ namespace Taldadex.Screens
         string menuTitle;
 
         /// <summary>
-        /// The list of menu entries, so derived classes can add to it.
+        /// The entries in display order; subclasses fill it in their constructors.
         /// </summary>
         protected IList<MenuEntry> MenuEntries
         {
@@ -66,7 +66,7 @@ namespace Taldadex.Screens
         }
 
         /// <summary>
-        /// Handler for when the user has cancelled the menu: the screen goes away.
+        /// Runs on B or Back; by default the menu closes.
         /// </summary>
         protected virtual void OnCancel()
         {
@@ -74,7 +74,7 @@ namespace Taldadex.Screens
         }
 
         /// <summary>
-        /// Helper overload makes it easy to use OnCancel as a MenuEntry event handler.
+        /// OnCancel with an event handler's parameters, to hang on an entry's Selected event.
         /// </summary>
         protected void OnCancel(object sender, EventArgs e)
         {
@@ -102,9 +102,8 @@ namespace Taldadex.Screens
             // At 1280x720 the title is centred at y 72 and the entries start at x 64, y 144.
             Vector2 position = new Vector2(viewport.Width / 20, viewport.Height / 5);
 
-            // Make the menu slide into place during transitions, using a power curve to make
-            // things look more interesting (this makes the movement slow down as it nears the
-            // end).
+            // The entries come in from the left and go out to the right. The position is squared,
+            // so they decelerate as they settle.
             float transitionOffset = (float)Math.Pow(TransitionPosition, 2);
 
             if (ScreenState == ScreenState.TransitionOn)
@@ -125,7 +124,7 @@ namespace Taldadex.Screens
                 position.Y += menuEntry.GetHeight(this);
             }
 
-            // Draw the menu title, sliding down from above as it comes in.
+            // The title drops into place from above.
             Vector2 titlePosition = new Vector2(viewport.Width / 2, viewport.Height / 10);
             Vector2 titleOrigin = font.MeasureString(menuTitle) / 2;
             Color titleColor = new Color(192, 192, 192, (int)TransitionAlpha);

@@ -16,8 +16,8 @@ namespace Taldadex.Screens
 
         public MessageBoxScreen(string message)
         {
-            const string usageText = "\nA button = ok" +
-                                     "\nB button = cancel";
+            const string usageText = "\nA: yes" +
+                                     "\nB: no";
 
             this.message = message + usageText;
 
@@ -47,10 +47,10 @@ namespace Taldadex.Screens
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             SpriteFont font = ScreenManager.Font;
 
-            // Darken down any other screens that were drawn beneath the popup.
+            // Dim what lies under the box, in step with its fade.
             ScreenManager.FadeBackBufferToBlack(TransitionAlpha * 2 / 3);
 
-            // Center the message text in the viewport.
+            // The text sits in the middle of the screen.
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
             Vector2 textPosition = (viewportSize - font.MeasureString(message)) / 2;
