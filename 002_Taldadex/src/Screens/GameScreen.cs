@@ -6,7 +6,7 @@ namespace Taldadex.Screens
     #region ScreenState Enum
 
     /// <summary>
-    /// Where a screen is in its life: coming in, shown, going out, or out of sight.
+    /// Enumerates the states a screen can be in.
     /// </summary>
     public enum ScreenState
     {
