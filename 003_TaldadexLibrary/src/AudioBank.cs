@@ -386,9 +386,8 @@ namespace TaldadexLibrary
 			Flame.Dispose();
 			BigCannon.Dispose();
 			TankShot.Dispose();
-			// Chopper is loaded above but has no Dispose call between Wind and Chaingun, so that
-			// asset is released only by the content manager.
 			Wind.Dispose();
+			Chopper.Dispose();
 			Chaingun.Dispose();
 			BlowUp.Dispose();
 			Missile.Dispose();

@@ -198,8 +198,12 @@ namespace TaldadexLibrary
                 #region Textures Loaded
                 texture1 = content.Load<Texture2D>(tex1);
                 texture2 = content.Load<Texture2D>(tex2);
+                texture3 = content.Load<Texture2D>(tex3);
+                texture4 = content.Load<Texture2D>(tex4);
                 t1 = true;
                 t2 = true;
+                t3 = true;
+                t4 = true;
         #endregion
             }
 

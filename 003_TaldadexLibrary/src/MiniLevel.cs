@@ -284,6 +284,7 @@ namespace TaldadexLibrary
                     if (mo.Instance[i].iData.Defunct)
                     {
                         mo.Instance.RemoveAt(i);
+                        i--;
                     }
                 }
 

@@ -294,7 +294,7 @@ namespace TaldadexLibrary
                 instance[instance.Count - 1].iData.RotationVelocity = new Vector3(RandomBetween(-90, 90), RandomBetween(-90, 90), 0);
             }
 
-            if (vel != Vector3.Zero)
+            if (vel != Vector3.Zero && modelID != 47)
             {
                 instance[instance.Count - 1].iData.Velocity = vel;
             }

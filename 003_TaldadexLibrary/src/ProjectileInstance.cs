@@ -129,7 +129,7 @@ namespace TaldadexLibrary
                             else if (this.iData.DestinationVector.X < models.Count)
                             {
                                 //Moves the homing missile towards its target.
-                                if (this.iData.DestinationVector.Y < models[(int)this.iData.DestinationVector.X].Instance.Count)
+                                if (this.iData.DestinationVector.Y < models[(int)this.iData.DestinationVector.X].Instance.Count && models[(int)this.iData.DestinationVector.X].Instance[(int)this.iData.DestinationVector.Y].iData.Active)
                                 {
                                     float turnToFaceX0 = models[(int)this.iData.DestinationVector.X].Instance[(int)this.iData.DestinationVector.Y].iData.Position.X - this.iData.Position.X;
                                     float turnToFaceY0 = models[(int)this.iData.DestinationVector.X].Instance[(int)this.iData.DestinationVector.Y].iData.Position.Y - this.iData.Position.Y;
@@ -151,7 +151,8 @@ namespace TaldadexLibrary
                                 else
                                 {
                                     // The stored indexes point past the end of the instance list,
-                                    // so a new nearest target is chosen.
+                                    // or at an enemy that is no longer active, so a new nearest
+                                    // target is chosen.
                                     float distance = 0;
                                     float distance2 = 0;
                                     int choice1 = -1;

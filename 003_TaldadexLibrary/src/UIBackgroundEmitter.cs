@@ -102,13 +102,13 @@ namespace TaldadexLibrary
                         // nothing to head toward.
                         if (Destination == Vector3.Zero)
                         {
-                            Destination = new Vector3(RandomBetween(-1f * 2500, 2500), RandomBetween(-1f * 1000, 4000), -1000);
+                            Destination = new Vector3(RandomBetween(-1f * 2500, 2500), RandomBetween(-1f * 1000, 4000), -10);
                         }
                         // Within 100 units of the target a new one is chosen, so the emitter keeps
-                        // wandering. New targets use Z -1000, while Initialise uses -10.
+                        // wandering. New targets use the emitter's own Z of -10, as Initialise does.
                         if (Vector3.Distance(Position, Destination) < 100 || Destination == Vector3.Zero)
                         {
-                            Destination = new Vector3(RandomBetween(-1f * 2500, 2500), RandomBetween(-1f * 1000, 4000), -1000);
+                            Destination = new Vector3(RandomBetween(-1f * 2500, 2500), RandomBetween(-1f * 1000, 4000), -10);
                         }
                         direction = Vector3.Zero;
                         direction.X = (Destination.X - position.X);

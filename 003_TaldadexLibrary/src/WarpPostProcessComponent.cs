@@ -120,6 +120,8 @@ namespace TaldadexLibrary
 
             {
                 content.Unload();
+                sBatch.Dispose();
+                displacementBuffer.Dispose();
                 resolveTarget.Dispose();
                 renderTarget1.Dispose();
                 renderTarget2.Dispose();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
@@ -119,6 +121,60 @@ namespace Taldadex.Tests
             {
                 Assert.Equal(shots.Instance[k].iData.Sector, models.Instance[k].iData.Sector);
             }
+        }
+
+        [Fact]
+        public void HomingMissileTurnsToALiveEnemyWhenItsTargetIsNoLongerActive()
+        {
+            Models models = new Models(null, null, shipData, 0, null, ref ships);
+            models.AddInstance(shipData, new Vector3(0, 1000, 0), Vector3.Zero);
+            models.AddInstance(shipData, new Vector3(800, 1500, 0), Vector3.Zero);
+            Particles particles = null;
+            List<Projectiles> projectiles = new List<Projectiles>();
+            List<ProjectileData> projectileData = new List<ProjectileData>();
+            List<Lights> lights = new List<Lights>();
+            models.Update(Frame, ref particles, ref projectiles, ref projectileData, 0, ref lights, Vector3.Zero, Vector3.Zero, 0, false, false, null, 1, true, false);
+            List<Models> enemies = new List<Models> { models };
+
+            // A missile past its straight flight picks the nearest enemy, which is then destroyed.
+            ProjectileInstance missile = new ProjectileInstance(Vector3.Zero, Vector3.Zero, 1, Vector3.Zero, Vector3.Zero, OneBone, true, 5, new Vector3(0, 0, -1));
+            missile.Update(Frame, 23, Vector3.Zero, Vector3.Zero, enemies, false, false, true, false);
+            Assert.Equal(new Vector3(0, 0, 0), missile.iData.DestinationVector);
+            models.Instance[0].iData.Active = false;
+            missile.Update(Frame, 23, Vector3.Zero, Vector3.Zero, enemies, false, false, true, false);
+
+            Assert.Equal(new Vector3(0, 1, 0), missile.iData.DestinationVector);
+        }
+
+        [Fact]
+        public void Model47KeepsItsZeroVelocityAndTheSecondVectorAsItsDestination()
+        {
+            List<ShipData> data = Enumerable.Range(0, 48).Select(id => new ShipData { ShipID = id, ShipScale = 1, ShipHP = 1, MaxSpeed = 1000, BoneData = new List<BoneData>() }).ToList();
+            List<ModelInstance> modelInstances = Enumerable.Range(0, 48).Select(id => Ship()).ToList();
+            Models ring = new Models(null, null, data, 47, null, ref modelInstances);
+            // As a ring of model 47 is sent in from the left side.
+            ring.AddInstance(data, new Vector3(-2650, 250, 0), new Vector3(-1500, 250, 0));
+
+            Assert.Equal(Vector3.Zero, ring.Instance[0].iData.Velocity);
+            Assert.Equal(new Vector3(-1500, 250, 0), ring.Instance[0].iData.DestinationVector);
+        }
+
+        [Fact]
+        public void TubeBackgroundDrawsWithItsNormalAndEnvironmentMaps()
+        {
+            using GameHarness harness = new GameHarness();
+            ContentManager content = new ContentManager(harness.Game.Services, "Content");
+            Background tube = content.Load<Level>("Levels\\Level3E").Background.First(b => b.TerrainType == 2);
+            tube.LoadContent(content, harness.Game.GraphicsDevice);
+            tube.Update(Frame);
+            List<Lights> lights = new List<Lights>();
+            tube.DrawTube(Matrix.Identity, Matrix.Identity, ref lights);
+
+            // The effect declares both maps as plain textures, which have no public getter.
+            PropertyInfo value = typeof(EffectParameter).GetProperty("Data", BindingFlags.NonPublic | BindingFlags.Instance);
+            Effect effect = tube.Terrain.Meshes[0].Effects[0];
+            Assert.IsAssignableFrom<Texture2D>(value.GetValue(effect.Parameters["N_Texture"]));
+            Assert.IsAssignableFrom<Texture2D>(value.GetValue(effect.Parameters["Env_Texture"]));
         }
 
         [Fact]

@@ -102,6 +102,29 @@ namespace Taldadex.Tests
         }
 
         [Fact]
+        public void WanderingEmitterKeepsChoosingNewDestinations()
+        {
+            BackgroundEmitter emitter = new BackgroundEmitter { EmitterType = 0, ColourType = 0 };
+            Particles fog = particles;
+            GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
+            Vector3 destination = emitter.Destination;
+            int chosen = 0;
+            // Any leg is at most about 7100 units long at 100 units per second.
+            for (int i = 0; i < 60 * 300; i++)
+            {
+                emitter.Update(frame, ref fog);
+                if (emitter.Destination != destination)
+                {
+                    destination = emitter.Destination;
+                    chosen++;
+                }
+            }
+
+            Assert.True(chosen >= 3, chosen + " destinations chosen");
+            Assert.False(float.IsNaN(emitter.Position.X));
+        }
+
+        [Fact]
         public void MaxParticlesBoundsTheLiveCount()
         {
             // BulletHitPS has MaxParticles 1000.
