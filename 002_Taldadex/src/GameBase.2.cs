@@ -1306,6 +1306,9 @@ namespace Taldadex
                                 // instance. It is set when the instance has been removed, and also
                                 // when a shielded model 44 or 45 blocks a shot.
                                 bool removeNow = false;
+                                // The count shows whether a shot or a ram below has removed the
+                                // instance at k.
+                                int instanceCount = myLevel.MiniLevel[i].Models[j].Instance.Count;
 
                                 if (myLevel.MiniLevel[i].Models[j].Instance[k].iData.Active == true)
                                 {
@@ -1369,6 +1372,10 @@ namespace Taldadex
                                             removeNow = false;
                                             for (int m = 0; m < projectiles[l].Instance.Count; m++)
                                             {
+                                                // A shot that is used up below is removed from the
+                                                // list; the count taken here shows when that has
+                                                // happened.
+                                                int shotCount = projectiles[l].Instance.Count;
 
                                                 // This is the same broad-phase rule as in the first
                                                 // pass, comparing the shot's sector with the
@@ -1630,10 +1637,10 @@ namespace Taldadex
                                                             BoundingSphere Sub1 = new BoundingSphere(myLevel.MiniLevel[i].Models[j].Instance[k].iData.TVect2, 220f);
 
                                                             // An earlier part in this same pass may already have
-                                                            // removed the shot at index m. This bound check
-                                                            // keeps the index from running past the end of the
-                                                            // list.
-                                                            if ((Sub1.Intersects(ProjSphere)) && (m < projectiles[l].Instance.Count))
+                                                            // used up this shot. The count check keeps a shot
+                                                            // to one part, and keeps the next shot, now at
+                                                            // index m, from being taken in its place.
+                                                            if ((Sub1.Intersects(ProjSphere)) && (projectiles[l].Instance.Count == shotCount))
                                                             {
 
                                                                 for (int v = 0; v < 20; v++)
@@ -1691,10 +1698,9 @@ namespace Taldadex
                                                         {
                                                             BoundingSphere Sub1 = new BoundingSphere(myLevel.MiniLevel[i].Models[j].Instance[k].iData.TVect3, 220f);
 
-                                                            // This is the same index guard as for the second
-                                                            // part: an earlier part may already have taken the
-                                                            // shot at m.
-                                                            if ((Sub1.Intersects(ProjSphere)) && (m < projectiles[l].Instance.Count))
+                                                            // This is the same guard as for the second part:
+                                                            // an earlier part may already have taken the shot.
+                                                            if ((Sub1.Intersects(ProjSphere)) && (projectiles[l].Instance.Count == shotCount))
                                                             {
 
                                                                 for (int v = 0; v < 20; v++)
@@ -1752,10 +1758,9 @@ namespace Taldadex
                                                         {
                                                             BoundingSphere Sub1 = new BoundingSphere(myLevel.MiniLevel[i].Models[j].Instance[k].iData.TVect4, 220f);
 
-                                                            // This is the same index guard again: any of the
-                                                            // first three parts may already have taken the shot
-                                                            // at m.
-                                                            if ((Sub1.Intersects(ProjSphere)) && (m < projectiles[l].Instance.Count))
+                                                            // This is the same guard again: any of the first
+                                                            // three parts may already have taken the shot.
+                                                            if ((Sub1.Intersects(ProjSphere)) && (projectiles[l].Instance.Count == shotCount))
                                                             {
 
                                                                 for (int v = 0; v < 20; v++)
@@ -1823,9 +1828,9 @@ namespace Taldadex
                                                                     modelInstance[myLevel.MiniLevel[i].Models[j].ModelID].Model.Meshes[0].BoundingSphere.Radius * myLevel.MiniLevel[i].Models[j].Scale * 0.25f);
 
                                                             // Any of the four parts may already have taken the
-                                                            // shot at m, so the index is checked again before
-                                                            // the core is tested.
-                                                            if ((ShipSphere.Intersects(ProjSphere)) && (m < projectiles[l].Instance.Count))
+                                                            // shot, so the count is checked again before the
+                                                            // core is tested.
+                                                            if ((ShipSphere.Intersects(ProjSphere)) && (projectiles[l].Instance.Count == shotCount))
                                                             {
 
                                                                 for (int v = 0; v < 20; v++)
@@ -2150,6 +2155,12 @@ namespace Taldadex
 
                                                     }
                                                 }
+                                                // m is stepped back after a used-up shot, so the
+                                                // shot that slid into slot m is tested too.
+                                                if (projectiles[l].Instance.Count < shotCount)
+                                                {
+                                                    m--;
+                                                }
                                                 // Once the instance has been removed, Instance[k]
                                                 // refers to a different instance or lies past the
                                                 // end of the list, so both projectile loops stop
@@ -2386,10 +2397,10 @@ namespace Taldadex
 
                                                 // The instance at k may already have been removed in
                                                 // this call, either by a shot above or by the ram of
-                                                // an earlier ship in this loop. k is therefore
-                                                // compared with the current count before Instance[k]
-                                                // is read.
-                                                if (k < myLevel.MiniLevel[i].Models[j].Instance.Count)
+                                                // an earlier ship in this loop. Slot k then holds the
+                                                // next instance, so the count is checked before
+                                                // Instance[k] is read.
+                                                if (instanceCount == myLevel.MiniLevel[i].Models[j].Instance.Count)
                                                 {
                                                     if (myLevel.MiniLevel[i].Models[j].Instance.Count > 0)
                                                     {
@@ -2553,6 +2564,13 @@ namespace Taldadex
                                             }
 
                                         }
+                                    }
+
+                                    // k is stepped back once the instance is gone, so the
+                                    // instance that slid into slot k is still checked.
+                                    if (myLevel.MiniLevel[i].Models[j].Instance.Count < instanceCount)
+                                    {
+                                        k--;
                                     }
                                 }
                                 else

@@ -32,6 +32,9 @@ namespace Taldadex
             // 1), so playerShip must hold at least as many entries as players.
             for (int i = 0; i < players; i++)
             {
+                ref float leftRumble = ref (i == 0 ? ref p1LR : ref p2LR);
+                ref float rightRumble = ref (i == 0 ? ref p1RR : ref p2RR);
+
                 // Pressing Start joins an inactive ship and revives it. Update runs once right
                 // away so the ship is positioned before the checks below use it this same frame.
                 if (!playerShip[i].Active)
@@ -307,11 +310,11 @@ namespace Taldadex
                             {
                                 playerShip[i].Red = 5;
                                 playerShip[i].RedEnergy = 0;
-                                // Rumble kicks add onto the current values. They may push the
-                                // total past 1, which is clamped during decay. These kicks are
-                                // added to the p1 pair even when i is 1.
-                                p1RR += 0.8f;
-                                p1LR += 0.4f;
+                                // Rumble kicks add onto the current values of this player's
+                                // pair. They may push the total past 1, which is clamped during
+                                // decay.
+                                rightRumble += 0.8f;
+                                leftRumble += 0.4f;
 
                             }
 
@@ -322,8 +325,8 @@ namespace Taldadex
                                     playerShip[i].Position, new Vector3(0, 1000, 0), Vector3.Zero, true, 20, Vector3.Zero,i);
 
                                     playerShip[i].BlueEnergy = 0;
-                                p1RR += 1f;
-                                p1LR += 0.8f;
+                                rightRumble += 1f;
+                                leftRumble += 0.8f;
 
                             }
 
@@ -369,8 +372,8 @@ namespace Taldadex
 
 
                                     playerShip[i].GreenEnergy = 0;
-                                    p1RR += 0.2f;
-                                    p1LR += 0.1f;
+                                    rightRumble += 0.2f;
+                                    leftRumble += 0.1f;
 
                                 }
                             }
@@ -379,8 +382,8 @@ namespace Taldadex
                             {
                                 playerShip[i].YellowEnergy = 0;
                                 playerShip[i].Yellow = 2;
-                                p1RR += 1f;
-                                p1LR += 1f;
+                                rightRumble += 1f;
+                                leftRumble += 1f;
 
                             }
                         }
@@ -422,8 +425,8 @@ namespace Taldadex
                                 if (audio.SoundToggle)
                                     audio.Missile.Play();
                                 playerShip[i].Weapon3 = 0;
-                                p1RR += 0.2f;
-                                p1LR += 0.05f;
+                                rightRumble += 0.2f;
+                                leftRumble += 0.05f;
                             }
                         }
 
@@ -469,8 +472,8 @@ namespace Taldadex
                                 if (audio.SoundToggle)
                                     audio.Missile.Play();
                                 playerShip[i].Weapon3 = 0;
-                                p1RR += 0.5f;
-                                p1LR += 0.1f;
+                                rightRumble += 0.5f;
+                                leftRumble += 0.1f;
                             }
                         }
 

@@ -149,7 +149,7 @@ namespace Taldadex
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
                             // Z is fixed at 0, so this debris stays in the play plane.
-                            Vector3 d = new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), 0);
+                            Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
 
@@ -618,7 +618,7 @@ namespace Taldadex
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
-                            Vector3 d = new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), 0);
+                            Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
 
@@ -727,7 +727,7 @@ namespace Taldadex
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
-                            Vector3 d = new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), 0);
+                            Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
 
@@ -885,7 +885,7 @@ namespace Taldadex
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
-                            Vector3 d = new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), 0);
+                            Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
 

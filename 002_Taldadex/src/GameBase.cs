@@ -463,6 +463,7 @@ namespace Taldadex
             myLevel.UnloadContent();
             
             audio.UnloadContent();
+            spriteBatch.Dispose();
             MediaPlayer.Stop();
             GC.Collect();
         }

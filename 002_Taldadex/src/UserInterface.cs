@@ -346,6 +346,7 @@ namespace Taldadex
         /// </summary>
         public void UnloadContent()
         {
+            spriteBatch.Dispose();
             this.bordertextureright.Dispose();
             this.bordertextureleft.Dispose();
             this.vial.Dispose();
@@ -474,40 +475,40 @@ namespace Taldadex
                 {
                     val = playerShip.Rockets;
                     // The numbers are centred on a fixed column by subtracting half the string
-                    // width, measured before scale is applied.
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    // width, at the scale it is drawn with.
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.Energy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.RedEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.BlueEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.GreenEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.YellowEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.Shield;
                     // The shield number uses the second font and sits above the bars, at row 56 of
                     // 120.
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont2.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont2, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
                 }
@@ -517,37 +518,37 @@ namespace Taldadex
                     // Player 2's numbers are centred on a column measured back from the right edge
                     // of the 4:3 area. The shield column is 23/240 in from that edge instead of
                     // 21/240.
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y/ 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.Energy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.RedEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.BlueEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.GreenEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.YellowEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.Shield;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 23f - spriteFont2.MeasureString(val.ToString()).X / 2.0f;
+                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 23f - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
                     velocity.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont2, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 

@@ -302,9 +302,10 @@ namespace TaldadexLibrary
 
         /// <summary>
         /// Moves every instance one frame: a new one becomes Active, it follows the path when there
-        /// is one (or keeps its velocity), its matrices, bones and broad-phase sector are brought up
-        /// to date, the timers the spawners read count seconds, its engine bones emit particles, and
-        /// it is flagged defunct once it has left the bottom of the screen.
+        /// is one (model 47 its own two points, any other keeps its velocity), its matrices, bones
+        /// and broad-phase sector are brought up to date, the timers the spawners read count
+        /// seconds, its engine bones emit particles, and it is flagged defunct once it has left the
+        /// bottom of the screen.
         /// </summary>
         public void Update(GameTime gameTime, ref Particles particles, ref List<Projectiles> projectiles, ref List<ProjectileData> projectileData, float runningGameTime, ref List<Lights> lights, Vector3 pPos1, Vector3 pPos2, float particlesTimer, bool dead1, bool dead2, AudioBank sb, int difficulty, bool p1A, bool p2A)
         {
@@ -318,6 +319,16 @@ namespace TaldadexLibrary
                 if (pathNode != null)
                 {
                     UpdatePaths(i, gameTime);
+                }
+                else if (modelID == 47)
+                {
+                    // Model 47 flies in to the second vector it was added with, then out to TVect1,
+                    // far beyond the point it came in from.
+                    Vector3 dif = Move(i, i.iData.DestinationVector, gameTime);
+                    if (dif.Length() < 150)
+                    {
+                        i.iData.DestinationVector = i.iData.TVect1;
+                    }
                 }
                 i.iData.Position += i.iData.Velocity * elapsed;
                 i.iData.Rotation += i.iData.RotationVelocity * elapsed;

@@ -99,7 +99,9 @@ namespace Taldadex.Tests
                 game.Press(0, PadButton.A);
                 Assert.Equal("MessageBoxScreen", game.TopScreen);
                 game.Press(0, PadButton.A);
-                Assert.Equal("MainMenuScreen", game.TopScreen);
+                // The session's screens all close and the main menu opens alone.
+                Assert.True(game.Until(() => game.TopScreen == "MainMenuScreen"));
+                Assert.Equal(new[] { "BackgroundScreen", "MainMenuScreen" }, screens.GetScreens().Select(s => s.GetType().Name));
                 Assert.Equal(6600, Saved(game).TotalHighscore[0]);
                 Assert.Equal(0, screens.SessionScore);
             }
@@ -164,7 +166,7 @@ namespace Taldadex.Tests
                 Assert.True(game.Until(() => (int)Field(defeat, "scoreTally") == 2000));
 
                 game.Press(0, PadButton.A);
-                Assert.Equal("MainMenuScreen", game.TopScreen);
+                Assert.True(game.Until(() => game.TopScreen == "MainMenuScreen"));
                 Assert.Equal(2000, Saved(game).TotalHighscore[0]);
                 Assert.Equal(0, game.ScreenManager.SessionScore);
             }

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
+using TaldaDexLibrary.LevelData;
 using TaldadexLibrary;
 using Taldadex.Screens;
 using Xunit;
@@ -110,6 +112,75 @@ namespace Taldadex.Tests
                 // The first wave crosses the middle, where the ship fires straight up.
                 StartupHook.SetButton(0, PadButton.A, true);
                 Assert.True(game.Until(() => gameBase.score[0] > 0, 1200));
+            }
+        }
+
+        [Fact]
+        public void EachShotAndEachRamTakesOnlyItsOwnTarget()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameBase gameBase = StartLevel(game);
+                Assert.True(game.Until(() => gameBase.myLevel.MiniLevel.Any(m => m.Active)));
+                MiniLevel wave = gameBase.myLevel.MiniLevel.First(m => m.Active);
+                List<ShipData> shipData = Field<List<ShipData>>(gameBase, "shipData");
+                List<ModelInstance> models = Field<List<ModelInstance>>(gameBase, "modelInstance");
+                List<Projectiles> projectiles = Field<List<Projectiles>>(gameBase, "projectiles");
+                PlayerShip ship = gameBase.playerShip[0];
+
+                ShipInstance Enemy(int id, Vector3 position, float hp)
+                {
+                    wave.AddNew(game.Game.Content, shipData, id, position, Vector3.Zero, ref models);
+                    ShipInstance enemy = wave.Models.Single(m => m.ModelID == id).Instance[^1];
+                    enemy.iData.HP = hp;
+                    return enemy;
+                }
+                void Shots(Vector3 position, int count)
+                {
+                    for (int i = 0; i < count; i++)
+                    {
+                        projectiles[0].AddProjectile(position, Vector3.Zero, Vector3.Zero, false, 0, Vector3.Zero);
+                        // As a shot that has flown a while: its sector is worked out this frame.
+                        projectiles[0].Instance[^1].iData.Check = 5;
+                    }
+                }
+
+                // Two shots on one enemy: both hit it in the same frame.
+                ShipInstance tough = Enemy(7, new Vector3(-1200, 3000, 0), 1000);
+                Shots(tough.iData.Position, 2);
+
+                // Two enemies side by side in one group, each with a deadly shot on it.
+                Enemy(8, new Vector3(1200, 3000, 0), 0.5f);
+                Shots(new Vector3(1200, 3000, 0), 1);
+                Enemy(8, new Vector3(1200, 2000, 0), 0.5f);
+                Shots(new Vector3(1200, 2000, 0), 1);
+
+                // An enemy shot down on the ship, and the next one in its group beside it.
+                ship.Immune = false;
+                ship.ShieldTime = 0;
+                float shield = ship.Shield;
+                Enemy(3, ship.Position, 0.5f);
+                Shots(ship.Position, 1);
+                ShipInstance beside = Enemy(3, ship.Position + new Vector3(0, 300, 0), 1000);
+
+                // Model 22 with two parts in one place: a shot is taken by one part only.
+                ShipInstance boss = Enemy(22, new Vector3(-1200, 1800, 0), 400);
+                boss.iData.TVect1 = boss.iData.TVect2 = boss.iData.Position;
+                boss.iData.TVect3 = boss.iData.TVect4 = new Vector3(-3000, 5000, 0);
+                float part2 = boss.iData.TempV2;
+                Shots(boss.iData.Position, 2);
+
+                // Two updates exactly (a fixed time step may run more to catch up): the first
+                // brings the new enemies in, the second runs the hits.
+                game.Game.IsFixedTimeStep = false;
+                game.Frames(2);
+                Assert.Equal(998, tough.iData.HP);
+                Assert.Empty(wave.Models.Single(m => m.ModelID == 8).Instance);
+                Assert.Equal(1000, beside.iData.HP);
+                Assert.Equal(shield, ship.Shield);
+                Assert.Equal(part2, boss.iData.TempV2);
+                Assert.Equal(748, boss.iData.TempV1);
+                Assert.Empty(projectiles[0].Instance);
             }
         }
 

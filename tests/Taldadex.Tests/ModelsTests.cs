@@ -147,7 +147,7 @@ namespace Taldadex.Tests
         }
 
         [Fact]
-        public void Model47KeepsItsZeroVelocityAndTheSecondVectorAsItsDestination()
+        public void Model47FliesInToItsSecondVectorAndThenOut()
         {
             List<ShipData> data = Enumerable.Range(0, 48).Select(id => new ShipData { ShipID = id, ShipScale = 1, ShipHP = 1, MaxSpeed = 1000, BoneData = new List<BoneData>() }).ToList();
             List<ModelInstance> modelInstances = Enumerable.Range(0, 48).Select(id => Ship()).ToList();
@@ -157,6 +157,15 @@ namespace Taldadex.Tests
 
             Assert.Equal(Vector3.Zero, ring.Instance[0].iData.Velocity);
             Assert.Equal(new Vector3(-1500, 250, 0), ring.Instance[0].iData.DestinationVector);
+
+            Particles particles = null;
+            List<Projectiles> projectiles = new List<Projectiles>();
+            List<ProjectileData> projectileData = new List<ProjectileData>();
+            List<Lights> lights = new List<Lights>();
+            for (int frame = 0; frame < 120 && ring.Instance[0].iData.DestinationVector.X == -1500; frame++)
+                ring.Update(Frame, ref particles, ref projectiles, ref projectileData, 0, ref lights, Vector3.Zero, Vector3.Zero, 0, false, false, null, 1, true, false);
+            Assert.InRange(ring.Instance[0].iData.Position.X, -1700, -1300);
+            Assert.Equal(ring.Instance[0].iData.TVect1, ring.Instance[0].iData.DestinationVector);
         }
 
         [Fact]

@@ -109,6 +109,7 @@ namespace Taldadex.Tests
             {
                 // As a return from a session leaves them.
                 game.ScreenManager.CombinedTotal = game.ScreenManager.Highscore = 0;
+                int depth = game.ScreenManager.GetScreens().Length;
                 for (int i = 0; i < 3; i++)
                     game.Press(0, PadButton.DPadDown);
                 game.Press(0, PadButton.A);
@@ -122,6 +123,30 @@ namespace Taldadex.Tests
                 string[] rows = (string[])game.ScreenManager.GetScreens()[^1].GetType()
                     .GetField("info", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.ScreenManager.GetScreens()[^1]);
                 Assert.Equal(new[] { "1     700", "2     300", "3     100", "4     0" }, rows[..4]);
+
+                // Back, then Main Menu: each closes its board and shows the screen below.
+                game.Press(0, PadButton.A);
+                Assert.True(game.Until(() => game.TopScreen == "HighscoresScreen" && game.ScreenManager.GetScreens().Length == depth + 1));
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.DPadUp);
+                game.Press(0, PadButton.A);
+                Assert.True(game.Until(() => game.TopScreen == "MainMenuScreen" && game.ScreenManager.GetScreens().Length == depth));
+            }
+        }
+
+        [Fact]
+        public void TheControlsScreenGoesBackToTheMainMenu()
+        {
+            using (GameHarness game = StartAtMainMenu())
+            {
+                int depth = game.ScreenManager.GetScreens().Length;
+                for (int i = 0; i < 4; i++)
+                    game.Press(0, PadButton.DPadDown);
+                game.Press(0, PadButton.A);
+                Assert.Equal("ControllerScreen", game.TopScreen);
+
+                game.Press(0, PadButton.A);
+                Assert.True(game.Until(() => game.TopScreen == "MainMenuScreen" && game.ScreenManager.GetScreens().Length == depth));
             }
         }
 

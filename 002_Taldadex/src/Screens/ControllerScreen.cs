@@ -39,7 +39,7 @@ namespace Taldadex.Screens
 
         void BackEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.AddScreen(new MainMenuScreen());
+            ExitScreen();
         }
 
         public override void Draw(GameTime gameTime)

@@ -293,7 +293,7 @@ namespace Taldadex.Screens
             ScreenManager.Highscore = 0;
             ScreenManager.HighScoreNumber = 0;
             ScreenManager.Level = 0;
-            ScreenManager.AddScreen(new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
         }
 
         public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
@@ -343,7 +343,7 @@ namespace Taldadex.Screens
 
 
                 }
-                else if (scoreTally < ScreenManager.SessionScore)
+                else if (scoreTally < ScreenManager.SessionScore && sessionScore > 0)
                 {
 
                   

@@ -93,6 +93,7 @@ namespace Taldadex.Screens
         public override void UnloadContent()
         {
             gameBase.UnloadContent();
+            spriteBatch.Dispose();
             cManager.Unload();
             cManager.Dispose();
         }
@@ -184,7 +185,7 @@ namespace Taldadex.Screens
                 gameBase.UpdateCollisionThread(gameTime, game.Content);
 
                 // The end screens appear after a 5-second delay so the finish of the level stays
-                // visible. endTimer is not reset here, and it runs for both outcomes.
+                // visible. endTimer runs for both outcomes and starts again once they are pushed.
                 if (gameBase.finished)
                 {
                     endTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;

@@ -114,8 +114,8 @@ namespace Taldadex.Screens
 
         void BackEntrySelected(object sender, EventArgs e)
         {
-            // A new main menu is pushed on top rather than this screen being closed.
-            ScreenManager.AddScreen(new MainMenuScreen());
+            // Closing this screen shows the main menu that opened it.
+            ExitScreen();
         }
 
         public override void Draw(GameTime gameTime)

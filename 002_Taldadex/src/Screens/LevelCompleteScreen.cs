@@ -542,7 +542,7 @@ namespace Taldadex.Screens
             ScreenManager.Highscore = 0;
             ScreenManager.HighScoreNumber = 0;
             ScreenManager.Level = 0;
-            ScreenManager.AddScreen(new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
 
 
         }
@@ -602,7 +602,7 @@ namespace Taldadex.Screens
                         p2ls = 0;
                     }
                 }
-                else if (scoreTally < ScreenManager.SessionScore)
+                else if (scoreTally < ScreenManager.SessionScore && sessionScore > 0)
                 {
                     scoreTally += 111;
                     sessionScore -= 111;
@@ -749,7 +749,8 @@ namespace Taldadex.Screens
                 origin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
 
-            // The animated total. It ends at the new session score once every phase has finished.
+            // The animated total. It ends at the new session score once every phase has finished,
+            // or at the level's own total on the Vortex, which has no session phase.
             origin = ScreenManager.Font.MeasureString(scoreTally.ToString()) / 2;
             foreach (char c in scoreTally.ToString())
             {

@@ -163,12 +163,11 @@ namespace Taldadex.Screens
         }
 
         /// <summary>
-        /// Going back pushes a new HighscoresScreen on top of this one. This screen is never exited
-        /// here, so it stays on the stack underneath.
+        /// Going back closes this screen, which shows the HighscoresScreen that opened it.
         /// </summary>
         void BackEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.AddScreen(new HighscoresScreen());
+            ExitScreen();
         }
 
         public override void Draw(GameTime gameTime)

@@ -255,8 +255,12 @@ namespace Taldadex.Screens
                 {
                     // While the Guide is already showing, this call throws and the error is
                     // swallowed, so result keeps the earlier request and that request is polled.
-                    result = Guide.BeginShowStorageDeviceSelector((PlayerIndex)Active1controller, null, null);
-                    loadShow = true;
+                    // A request still pending (loadShow) is polled and not replaced.
+                    if (!loadShow)
+                    {
+                        result = Guide.BeginShowStorageDeviceSelector((PlayerIndex)Active1controller, null, null);
+                        loadShow = true;
+                    }
                 }
                 catch
                 { }
@@ -381,8 +385,11 @@ namespace Taldadex.Screens
 
                 try
                 {
-                    result = Guide.BeginShowStorageDeviceSelector((PlayerIndex)Active1controller, null, null);
-                    loadShow = true;
+                    if (!loadShow)
+                    {
+                        result = Guide.BeginShowStorageDeviceSelector((PlayerIndex)Active1controller, null, null);
+                        loadShow = true;
+                    }
                 }
                 catch
                 { }
