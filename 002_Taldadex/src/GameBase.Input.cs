@@ -336,7 +336,7 @@ namespace Taldadex
                                 // model instance, meaning there is something to target. The scan
                                 // does not stop at the first hit. With no MiniLevels, or none
                                 // active, the flag stays 0 and no energy is spent.
-                                int SP_Cheat = 0;
+                                int targetFound = 0;
 
                                 foreach (MiniLevel ml in myLevel.MiniLevel)
                                 {
@@ -346,9 +346,9 @@ namespace Taldadex
                                         {
                                             for (int j = 0; j < ml.Models[l].Instance.Count; j++)
                                             {
-                                                if (((Instance)ml.Models[l].Instance[j]).iData.Active)
+                                                if (ml.Models[l].Instance[j].iData.Active)
                                                 {
-                                                    SP_Cheat = 1;
+                                                    targetFound = 1;
                                                 }
 
                                             }
@@ -358,7 +358,7 @@ namespace Taldadex
                             
                                 // This attack consumes green energy only when there is a target,
                                 // so pressing it on an empty screen keeps the charge.
-                                if (SP_Cheat == 1 && playerShip[i].GreenEnergy == 100)
+                                if (targetFound == 1 && playerShip[i].GreenEnergy == 100)
                                 {
                                     // 24 shots with rolls of x * 15 degrees cover a full circle
                                     // (24 * 15 = 360). Each shot gets a spin of x * 20 on Z.
@@ -392,7 +392,7 @@ namespace Taldadex
                         // and cooldown are spent only when a target exists.
                         if (gamePad[i].IsButtonDown(Buttons.RightTrigger) && playerShip[i].Rockets > 0 && playerShip[i].Weapon3 > 0.25f)
                         {
-                            int SP_Cheat = 0;
+                            int targetFound = 0;
 
                             foreach (MiniLevel ml in myLevel.MiniLevel)
                             {
@@ -402,9 +402,9 @@ namespace Taldadex
                                     {
                                         for (int j = 0; j < ml.Models[l].Instance.Count; j++)
                                         {
-                                            if (((Instance)ml.Models[l].Instance[j]).iData.Active)
+                                            if (ml.Models[l].Instance[j].iData.Active)
                                             {
-                                                SP_Cheat = 1;
+                                                targetFound = 1;
                                             }
 
                                         }
@@ -412,7 +412,7 @@ namespace Taldadex
                                 }
                             }
                             
-                            if (SP_Cheat == 1)
+                            if (targetFound == 1)
                             {
 
 
@@ -435,7 +435,7 @@ namespace Taldadex
                         // cooldown of 0.75.
                         if (gamePad[i].IsButtonDown(Buttons.RightShoulder) && playerShip[i].Rockets > 4 && playerShip[i].Weapon3 > 0.75f)
                         {
-                            int SP_Cheat = 0;
+                            int targetFound = 0;
 
                             foreach (MiniLevel ml in myLevel.MiniLevel)
                             {
@@ -445,9 +445,9 @@ namespace Taldadex
                                     {
                                         for (int j = 0; j < ml.Models[l].Instance.Count; j++)
                                         {
-                                            if (((Instance)ml.Models[l].Instance[j]).iData.Active)
+                                            if (ml.Models[l].Instance[j].iData.Active)
                                             {
-                                                SP_Cheat = 1;
+                                                targetFound = 1;
                                             }
 
                                         }
@@ -455,7 +455,7 @@ namespace Taldadex
                                 }
                             }
 
-                            if (SP_Cheat == 1)
+                            if (targetFound == 1)
                             {
                                 // Five rockets at 72-degree steps make an even ring (5 * 72 =
                                 // 360), launched from the ship center instead of a bone.
