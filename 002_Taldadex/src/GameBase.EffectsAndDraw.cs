@@ -103,16 +103,16 @@ namespace Taldadex
         /// <summary>
         /// The bone's world transform is split into scale, rotation and translation, and only the
         /// translation is returned. The result is the bone's world position with its rotation and
-        /// scale dropped. boneID must be a valid index into that player's world transforms, and pad
+        /// scale dropped. boneID must be a valid index into that player's world transforms, and player
         /// a valid index into playerShip.
         /// </summary>
-        protected Vector3 GetBonePosition(int boneID, int pad)
+        protected Vector3 GetBonePosition(int boneID, int player)
         {
             Vector3 scale;
             Vector3 translation;
             Quaternion rotation;
 
-            playerShip[pad].ClipPlayer.WorldTransforms[boneID].Decompose(out scale, out rotation, out translation);
+            playerShip[player].ClipPlayer.WorldTransforms[boneID].Decompose(out scale, out rotation, out translation);
 
             return translation;
         }

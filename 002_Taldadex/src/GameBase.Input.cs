@@ -10,8 +10,8 @@ namespace Taldadex
     public partial class GameBase
     {
         /// <summary>
-        /// Runs once per frame for up to two players. Player 1 reads the pad at index A1Con; player
-        /// 2 is read only when A2Con is not -1.
+        /// Runs once per frame for up to two players. Player 1 reads the pad at index Player1Pad; player
+        /// 2 is read only when Player2Pad is not -1.
         /// </summary>
         protected void HandleInput(GameTime gameTime)
         {
@@ -20,10 +20,10 @@ namespace Taldadex
             // its default state but is never visited, because players stays 1.
             GamePadState[] gamePad = new GamePadState[2];
 
-            gamePad[0] = GamePad.GetState((PlayerIndex)A1Con);
-            if (A2Con != -1)
+            gamePad[0] = GamePad.GetState((PlayerIndex)Player1Pad);
+            if (Player2Pad != -1)
             {
-                gamePad[1] = GamePad.GetState((PlayerIndex)A2Con);
+                gamePad[1] = GamePad.GetState((PlayerIndex)Player2Pad);
                 players++;
             }
 
@@ -514,10 +514,10 @@ namespace Taldadex
                         p1LR = MathHelper.Clamp(p1LR,0f,1f);
                         p1RR = MathHelper.Clamp(p1RR,0f,1f);
 
-                        GamePad.SetVibration((PlayerIndex)A1Con, p1LR, p1RR);
+                        GamePad.SetVibration((PlayerIndex)Player1Pad, p1LR, p1RR);
                     }
 
-                    // This is the same decay as for player 1, sent to the A2Con pad.
+                    // This is the same decay as for player 1, sent to Player2Pad.
                     if (i == 1)
                     {
                         p2LR = p2LR * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
@@ -526,7 +526,7 @@ namespace Taldadex
                         p2LR = MathHelper.Clamp(p2LR, 0f, 1f);
                         p2RR = MathHelper.Clamp(p2RR, 0f, 1f);
 
-                        GamePad.SetVibration((PlayerIndex)A2Con, p2LR, p2RR);
+                        GamePad.SetVibration((PlayerIndex)Player2Pad, p2LR, p2RR);
                     }
                 }
             }

@@ -125,8 +125,8 @@ namespace Taldadex
         #endregion
 
         #region Player2 Addition
-        public int A1Con { get; set; }
-        public int A2Con { get; set; }
+        public int Player1Pad { get; set; }
+        public int Player2Pad { get; set; }
         #endregion
 
         #region Unload Flag and Audio

@@ -74,8 +74,8 @@ namespace Taldadex.Screens
 
             gameBase = new GameBase();
             gameBase.Initialize(cManager, game.GraphicsDevice, game, ScreenManager.Difficulty, ScreenManager.Level, sound, music);
-            gameBase.A1Con = this.ScreenManager.Active1controller;
-            gameBase.A2Con = this.ScreenManager.Active2controller;
+            gameBase.Player1Pad = this.ScreenManager.Active1controller;
+            gameBase.Player2Pad = this.ScreenManager.Active2controller;
             spriteBatch = new SpriteBatch(game.GraphicsDevice);
 
             spriteFont = cManager.Load<SpriteFont>("gamefont");
@@ -132,8 +132,8 @@ namespace Taldadex.Screens
                 gameBase.userInterface.isActive = true;
                 // The controller indices are copied again every frame in case the active
                 // controllers changed while the game was paused.
-                gameBase.A1Con = this.ScreenManager.Active1controller;
-                gameBase.A2Con = this.ScreenManager.Active2controller;
+                gameBase.Player1Pad = this.ScreenManager.Active1controller;
+                gameBase.Player2Pad = this.ScreenManager.Active2controller;
                 this.gameTime = gameTime;
                 elapsedTime += gameTime.ElapsedGameTime;
 
