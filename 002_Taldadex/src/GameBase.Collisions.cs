@@ -360,7 +360,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     // This sets where the particle burst appears on the
                                                     // HUD. Player one's bars sit 35/240 of the screen
@@ -388,7 +388,7 @@ namespace Taldadex
                                                     // near plane, back into world space with an identity
                                                     // world matrix. The UI particles are then placed on
                                                     // that HUD bar for the current camera.
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -396,7 +396,7 @@ namespace Taldadex
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIRedBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIRedBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
                                                     if (playerShip[i].RedEnergy > 100)
@@ -421,7 +421,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     if (i == 0)
                                                     {
@@ -436,13 +436,13 @@ namespace Taldadex
                                                         fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
                                                         fY = ((float)screen.Y / 120f * 95f);
                                                     }
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIBlueBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIBlueBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
                                                     if (playerShip[i].BlueEnergy > 100)
@@ -461,7 +461,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     if (i == 0)
                                                     {
@@ -478,7 +478,7 @@ namespace Taldadex
                                                     }
 
 
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -486,7 +486,7 @@ namespace Taldadex
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIGreenBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIGreenBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
                                                     if (playerShip[i].GreenEnergy > 100)
@@ -505,7 +505,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     if (i == 0)
                                                     {
@@ -521,7 +521,7 @@ namespace Taldadex
                                                         fY = ((float)screen.Y / 120f * 111f);
                                                     }
 
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -529,7 +529,7 @@ namespace Taldadex
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIYellowBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIYellowBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
                                                     if (playerShip[i].YellowEnergy > 100)
@@ -548,7 +548,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
 
                                                     if (i == 0)
@@ -564,7 +564,7 @@ namespace Taldadex
                                                         fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
                                                         fY = ((float)screen.Y / 120f * 75f);
                                                     }
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -572,7 +572,7 @@ namespace Taldadex
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIPurpleBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIPurpleBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
 
@@ -594,7 +594,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     if (i == 0)
                                                     {
@@ -610,7 +610,7 @@ namespace Taldadex
                                                         fY = ((float)screen.Y / 120f * 67f);
                                                     }
 
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -618,7 +618,7 @@ namespace Taldadex
 
                                                     for (int v = 0; v < 20; v++)
                                                     {
-                                                        particles.UIOrangeBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIOrangeBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
                                                     if (playerShip[i].Rockets > 100)
@@ -640,7 +640,7 @@ namespace Taldadex
 
                                                     float fX = 0;
                                                     float fY = 0;
-                                                    Vector3 v31 = Vector3.Zero;
+                                                    Vector3 hudPosition = Vector3.Zero;
 
                                                     if (i == 0)
                                                     {
@@ -657,7 +657,7 @@ namespace Taldadex
                                                     }
 
 
-                                                    v31 = device.Viewport.Unproject(new Vector3(fX, fY, 0),
+                                                    hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
                                                     Matrix.Identity);
 
@@ -667,7 +667,7 @@ namespace Taldadex
                                                     {
                                                         // Shield pickups draw the orange particles, the same
                                                         // set as rockets.
-                                                        particles.UIOrangeBitParticles.AddParticle(v31, Vector3.Zero, 1.0f, 0);
+                                                        particles.UIOrangeBitParticles.AddParticle(hudPosition, Vector3.Zero, 1.0f, 0);
                                                     }
 
 
@@ -786,8 +786,7 @@ namespace Taldadex
                                             // bone 5, otherwise model 41 from bone 6. Each moves
                                             // along its bone's Down vector at 200, and TempV3
                                             // restarts at 0 either way.
-                                            float rando = RandomBetween(0, 1);
-                                            if (rando < 0.5f)
+                                            if (RandomBetween(0, 1) < 0.5f)
                                             {
                                                 myLevel.MiniLevel[i].AddNew(content, shipData, 40,
                                                myLevel.MiniLevel[i].Models[j].GetBonePosition(myLevel.MiniLevel[i].Models[j].Instance[k], myLevel.MiniLevel[i].Models[j].BoneData[5]),
@@ -917,8 +916,7 @@ namespace Taldadex
                                                             lIns.iData.TempV2 = 0f;
                                                             // bgap is the first of three consecutive slots that
                                                             // stay empty. It runs from 0 to 51.
-                                                            float rando = RandomBetween(0, 52);
-                                                            int bgap = (int)rando;
+                                                            int bgap = (int)RandomBetween(0, 52);
 
                                                             for (int i1 = 0; i1 < 11; i1++)
                                                             {
