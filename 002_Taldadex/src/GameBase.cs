@@ -248,7 +248,7 @@ namespace Taldadex
             switch (diff)
             {
                 //extra easy
-                case 1:
+                case (int)LevelMode.Cadet:
                     //make the player superpowered for this difficulty
                     playerShip[0].BlueEnergy = 50;
                     playerShip[0].GreenEnergy = 50;
@@ -286,7 +286,7 @@ namespace Taldadex
                     //break from this type of difficulty
                     break;
                 //Normal
-                case 2:
+                case (int)LevelMode.Officer:
                     //make the player less powered for this difficulty
                     playerShip[0].BlueEnergy = 25;
                     playerShip[0].GreenEnergy = 25;
@@ -323,7 +323,7 @@ namespace Taldadex
 
                     //break from this type of difficulty
                     break;
-                case 3:
+                case (int)LevelMode.Agent:
                     //hard
                     //the player starts without any energy
                     playerShip[0].BlueEnergy = 0;
@@ -630,18 +630,18 @@ namespace Taldadex
             }
 
             //if neither player is active
-            bool isz = true;
+            bool noPlayerLeft = true;
 
             // A player counts as alive here only if active and with Lives of zero or more. Lives
             // of -1 means out. Defeat is set when neither player passes, and it is never cleared
             // back to false inside Update.
             if (playerShip[0].Active == true && playerShip[0].Lives > -1)
-                isz = false;
+                noPlayerLeft = false;
 
             if (playerShip[1].Active == true && playerShip[1].Lives > -1)
-                isz = false;
+                noPlayerLeft = false;
             //if both player's have lost all their lives, we won't finish the level... uh-oh!
-            if (isz)
+            if (noPlayerLeft)
                 defeat = true;
 
             //cleans up the objectsTimer for removing the items from the level smoothly
