@@ -128,13 +128,13 @@ namespace Taldadex
             // Each border panel is one sixth of the 4:3 width plus the side margin, so it also
             // covers the letterbox strip. At 1280x720: 960/6 + 160 = 320 pixels wide, full
             // viewport height.
-            float height = ((float)screen.X / 6.0f) + difference;
-            this.border[0] = new Rectangle(0, 0, (int)height, device.Viewport.Height);
+            float panelWidth = ((float)screen.X / 6.0f) + difference;
+            this.border[0] = new Rectangle(0, 0, (int)panelWidth, device.Viewport.Height);
 
             // The right panel starts five sixths of the way across the 4:3 area. At 1280x720 that
             // is 800 + 160 = 960, so its right edge meets the viewport edge at 1280.
             transWidth = ((float)screen.X - ((float)screen.X / 6.0f)) + difference;
-            this.border[1] = new Rectangle((int)(transWidth), 0, (int)height, device.Viewport.Height);
+            this.border[1] = new Rectangle((int)(transWidth), 0, (int)panelWidth, device.Viewport.Height);
 
             vials1 = new Rectangle[4];
 
@@ -167,8 +167,8 @@ namespace Taldadex
             width = (float)screen.X / 60.0f * 6;
             // The life frame height comes from screen.Y, not screen.X: 4/10 of it, or 259 px at
             // screen.Y 648.
-            float critWidth = ((float)screen.Y / 10) * 4;
-            this.life1 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critWidth);
+            float lifeHeight = ((float)screen.Y / 10) * 4;
+            this.life1 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)lifeHeight);
 
             vials2 = new Rectangle[4];
 
@@ -198,8 +198,8 @@ namespace Taldadex
             transWidth = ((float)screen.X - ((float)screen.X / 60.0f) * 8f + difference);
             transHeight = ((float)screen.Y / 60.0f) * 7.0f + ((float)screen.Y / 20);
             width = (float)screen.X / 60.0f * 6;
-            critWidth = ((float)screen.Y / 10) * 4;
-            this.life2 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critWidth);
+            lifeHeight = ((float)screen.Y / 10) * 4;
+            this.life2 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)lifeHeight);
 
             fills1 = new Rectangle[7];
             fills2 = new Rectangle[7];
@@ -467,7 +467,7 @@ namespace Taldadex
 
 
                 int val;
-                Vector2 velocity = Vector2.Zero;
+                Vector2 textPosition = Vector2.Zero;
 
 
 
@@ -476,41 +476,41 @@ namespace Taldadex
                     val = playerShip.Rockets;
                     // The numbers are centred on a fixed column by subtracting half the string
                     // width, at the scale it is drawn with.
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.Energy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.RedEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.BlueEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.GreenEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.YellowEnergy;
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip.Shield;
                     // The shield number uses the second font and sits above the bars, at row 56 of
                     // 120.
-                    velocity.X = ((float)screen.X / 240f) * 17f + difference - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont2, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = ((float)screen.X / 240f) * 17f + difference - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont2, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
                 }
                 if (playerShip2.Active)
                 {
@@ -518,39 +518,39 @@ namespace Taldadex
                     // Player 2's numbers are centred on a column measured back from the right edge
                     // of the 4:3 area. The shield column is 23/240 in from that edge instead of
                     // 21/240.
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y/ 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 65.0f + (float)screen.Y/ 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.Energy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 73.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.RedEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 85.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.BlueEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 93.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.GreenEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 101.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.YellowEnergy;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 109.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                     val = (int)playerShip2.Shield;
-                    velocity.X = (float)screen.X + difference - ((float)screen.X / 240f) * 23f - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
-                    velocity.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
-                    spriteBatch.DrawString(spriteFont2, val.ToString(), velocity, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                    textPosition.X = (float)screen.X + difference - ((float)screen.X / 240f) * 23f - spriteFont2.MeasureString(val.ToString()).X * scale / 2.0f;
+                    textPosition.Y = ((float)screen.Y / 120f) * 56.0f + (float)screen.Y / 20f;
+                    spriteBatch.DrawString(spriteFont2, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                 }
                 spriteBatch.End();
