@@ -372,14 +372,14 @@ namespace Taldadex
                                                     // player two, plus difference, and Y = 522.
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
-                                                        fY = ((float)screen.Y / 120f * 87f);
+                                                        fX = (screen.X / 240f * 35f) + difference;
+                                                        fY = (screen.Y / 120f * 87f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 87f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 87f);
                                                     }
 
 
@@ -425,16 +425,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The blue bar row is 95 of 120, eight units below
                                                         // red. At a height of 720 that is Y = 570.
-                                                        fY = ((float)screen.Y / 120f * 95f);
+                                                        fY = (screen.Y / 120f * 95f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 95f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 95f);
                                                     }
                                                     hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
@@ -465,16 +465,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The green bar row is 103 of 120, at Y = 618 for a
                                                         // height of 720.
-                                                        fY = ((float)screen.Y / 120f * 103f);
+                                                        fY = (screen.Y / 120f * 103f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 103f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 103f);
                                                     }
 
 
@@ -509,16 +509,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The yellow bar row is 111 of 120, at Y = 666 for a
                                                         // height of 720.
-                                                        fY = ((float)screen.Y / 120f * 111f);
+                                                        fY = (screen.Y / 120f * 111f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 111f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 111f);
                                                     }
 
                                                     hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
@@ -553,16 +553,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The Energy bar row is 75 of 120, above the colour
                                                         // bars, at Y = 450 for a height of 720.
-                                                        fY = ((float)screen.Y / 120f * 75f);
+                                                        fY = (screen.Y / 120f * 75f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 75f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 75f);
                                                     }
                                                     hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
                                                     camera.projectionMatrix, camera.viewMatrix,
@@ -598,16 +598,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The Rockets bar row is 67 of 120, at Y = 402 for a
                                                         // height of 720.
-                                                        fY = ((float)screen.Y / 120f * 67f);
+                                                        fY = (screen.Y / 120f * 67f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 67f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 67f);
                                                     }
 
                                                     hudPosition = device.Viewport.Unproject(new Vector3(fX, fY, 0),
@@ -644,16 +644,16 @@ namespace Taldadex
 
                                                     if (i == 0)
                                                     {
-                                                        fX = ((float)screen.X / 240f * 35f) + difference;
+                                                        fX = (screen.X / 240f * 35f) + difference;
                                                         // The Shield bar row is 20 of 120, near the top, at
                                                         // Y = 120 for a height of 720.
-                                                        fY = ((float)screen.Y / 120f * 20f);
+                                                        fY = (screen.Y / 120f * 20f);
 
                                                     }
                                                     else
                                                     {
-                                                        fX = ((float)screen.X - ((float)screen.X / 240f * 35f)) + difference;
-                                                        fY = ((float)screen.Y / 120f * 20f);
+                                                        fX = (screen.X - (screen.X / 240f * 35f)) + difference;
+                                                        fY = (screen.Y / 120f * 20f);
                                                     }
 
 
