@@ -75,7 +75,7 @@ namespace Taldadex.Screens
             }
 
             // Level 7 scores are filed in their own table but never added to the session score.
-            if (ScreenManager.Level != 7)
+            if (ScreenManager.Level != (int)Levels.Vortex)
             {
 
                 // Read before the add below, so this holds the earlier session total and not the
@@ -96,7 +96,7 @@ namespace Taldadex.Screens
             // unchanged. Each table needs at least ten entries.
             switch (ScreenManager.Level)
             {
-                case 1:
+                case (int)Levels.One:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level1[i] < totalScore && !stop)
@@ -115,7 +115,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 2:
+                case (int)Levels.Two:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level2[i] < totalScore && !stop)
@@ -134,7 +134,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 3:
+                case (int)Levels.Three:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level3[i] < totalScore && !stop)
@@ -153,7 +153,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 4:
+                case (int)Levels.Four:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level4[i] < totalScore && !stop)
@@ -172,7 +172,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 5:
+                case (int)Levels.Five:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level5[i] < totalScore && !stop)
@@ -191,7 +191,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 6:
+                case (int)Levels.Six:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level6[i] < totalScore && !stop)
@@ -210,7 +210,7 @@ namespace Taldadex.Screens
                         }
                     }
                     break;
-                case 7:
+                case (int)Levels.Vortex:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level7[i] < totalScore && !stop)

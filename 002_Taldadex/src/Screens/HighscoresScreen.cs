@@ -49,7 +49,7 @@ namespace Taldadex.Screens
             MenuEntries.Add(Level6HighscoresMenuEntry);
             // The Vortex entry is listed only when the hardest unlocked level is 7; without a
             // screen manager yet, it is left out. Its handler is still attached either way.
-            if (ScreenManager != null && ScreenManager.SaveAccess.ActiveHardLevel == 7)
+            if (ScreenManager != null && ScreenManager.SaveAccess.ActiveHardLevel == (int)Levels.Vortex)
             {
                 MenuEntries.Add(VortexHighscoresMenuEntry);
             }

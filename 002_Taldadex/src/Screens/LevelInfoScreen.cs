@@ -38,25 +38,25 @@ namespace Taldadex.Screens
             // the image.
             switch (ScreenManager.Level)
             {
-                case 1:
+                case (int)Levels.One:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("TheLastSaviour");
                     break;
-                case 2:
+                case (int)Levels.Two:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("OverTheJungle");
                     break;
-                case 3:
+                case (int)Levels.Three:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("StationRescue");
                     break;
-                case 4:
+                case (int)Levels.Four:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("AnotherGalaxy");
                     break;
-                case 5:
+                case (int)Levels.Five:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("ToTheMotherShip");
                     break;
-                case 6:
+                case (int)Levels.Six:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("AlienInfestation");
                     break;
-                case 7:
+                case (int)Levels.Vortex:
                     tex = this.ScreenManager.Game.Content.Load<Texture2D>("Inevitability");
                     break;
             }

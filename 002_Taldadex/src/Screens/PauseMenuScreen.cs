@@ -61,7 +61,7 @@ namespace Taldadex.Screens
         {
             // Level 7 adds neither score to the session total and skips the session table, but it
             // still updates its own level table.
-            if (ScreenManager.Level != 7)
+            if (ScreenManager.Level != (int)Levels.Vortex)
             {
             if (a1)
             {
@@ -86,7 +86,7 @@ namespace Taldadex.Screens
             // goes below the existing score, and a Level outside 1–7 changes nothing.
             switch (ScreenManager.Level)
             {
-                case 1:
+                case (int)Levels.One:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level1[i] < current && !passed)
@@ -104,7 +104,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 2:
+                case (int)Levels.Two:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level2[i] < current && !passed)
@@ -122,7 +122,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 3:
+                case (int)Levels.Three:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level3[i] < current && !passed)
@@ -140,7 +140,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 4:
+                case (int)Levels.Four:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level4[i] < current && !passed)
@@ -158,7 +158,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 5:
+                case (int)Levels.Five:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level5[i] < current && !passed)
@@ -176,7 +176,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 6:
+                case (int)Levels.Six:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level6[i] < current && !passed)
@@ -194,7 +194,7 @@ namespace Taldadex.Screens
 
                     }
                     break;
-                case 7:
+                case (int)Levels.Vortex:
                     for (int i = 0; i < 10; i++)
                     {
                         if (ScreenManager.saveAccess.Highscores.level7[i] < current && !passed)
@@ -217,7 +217,7 @@ namespace Taldadex.Screens
             passed = false;
             previous = 0;
             store = 0;
-            if (ScreenManager.Level != 7)
+            if (ScreenManager.Level != (int)Levels.Vortex)
             {
             for (int j = 0; j < 10; j++)
             {
