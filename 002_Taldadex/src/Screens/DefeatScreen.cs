@@ -373,8 +373,8 @@ namespace Taldadex.Screens
         {
             Viewport viewport = ScreenManager.Game.GraphicsDevice.Viewport;
             Vector2 position = new Vector2(viewport.Width / 2, ScreenManager.Game.GraphicsDevice.Viewport.Height / 2);
-            Color storetColor = new Color(150, 150, 150, (int)TransitionAlpha);
-            float falpha = 1.0f;
+            Color textColor = new Color(150, 150, 150, (int)TransitionAlpha);
+            float scale = 1.0f;
 
             // Squared for easing. At TransitionPosition 0.5 the offset is 0.25, so the text sits
             // 64 px left while appearing or 128 px right while leaving.
@@ -399,8 +399,8 @@ namespace Taldadex.Screens
             {
                 // Each character is drawn twice: a dark shadow in Font offset by 1,1, then the
                 // grey glyph in Font2 on top.
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 // Moves the next character right by its width in Font plus 2 px.
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
@@ -412,8 +412,8 @@ namespace Taldadex.Screens
 
             foreach (char c in p1s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, +1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, 0), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -425,8 +425,8 @@ namespace Taldadex.Screens
 
             foreach (char c in player2ls)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -435,8 +435,8 @@ namespace Taldadex.Screens
 
             foreach (char c in p2s.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 16), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -447,8 +447,8 @@ namespace Taldadex.Screens
 
             foreach (char c in sessionScoreN)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -457,8 +457,8 @@ namespace Taldadex.Screens
 
             foreach (char c in sessionScore.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 8), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -469,8 +469,8 @@ namespace Taldadex.Screens
 
             foreach (char c in totalsc)
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(-ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }
@@ -479,8 +479,8 @@ namespace Taldadex.Screens
 
             foreach (char c in scoreTally.ToString())
             {
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, falpha, SpriteEffects.None, 0);
-                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), storetColor, 0, fontOrigin, falpha, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4 + 1, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4 + 1), new Color(50, 50, 50, (int)TransitionAlpha), 0, fontOrigin, scale, SpriteEffects.None, 0);
+                ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(ScreenManager.Game.GraphicsDevice.Viewport.Width / 4, ScreenManager.Game.GraphicsDevice.Viewport.Height / 4), textColor, 0, fontOrigin, scale, SpriteEffects.None, 0);
 
                 fontOrigin.X = fontOrigin.X - (ScreenManager.Font.MeasureString(c.ToString()).X + 2);
             }

@@ -145,41 +145,41 @@ namespace Taldadex.Screens
             ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             string text = "Combined High Score   " + ScreenManager.CombinedTotal.ToString();
             // Half the full width is used as the origin so the line is centred on the point.
-            Vector2 textsize = ScreenManager.Font.MeasureString(text) / 2;
+            Vector2 textOrigin = ScreenManager.Font.MeasureString(text) / 2;
             // Characters are drawn one at a time, each with a grey copy offset by one pixel as a
             // shadow.
             foreach (char c in text)
             {
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), center + new Vector2(1, 1),
                     new Color(50, 50, 50, (int)TransitionAlpha),
-                    0, textsize,
+                    0, textOrigin,
                     scale, SpriteEffects.None,
                     0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), center + new Vector2(0, 0),
                     col,
-                    0, textsize,
+                    0, textOrigin,
                     scale, SpriteEffects.None,
                     0);
                 // Moving the origin left by the glyph width plus 2 pushes the next character
                 // right, adding two pixels of spacing per character.
-                textsize.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
+                textOrigin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
             text = "Total Highscore   " + ScreenManager.saveAccess.TotalHighscore[0].ToString();
-            textsize = ScreenManager.Font.MeasureString(text) / 2;
+            textOrigin = ScreenManager.Font.MeasureString(text) / 2;
             foreach (char c in text)
             {
                 // The second line sits one sixteenth of the viewport height below the first.
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), center + new Vector2(1, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height/16),
                     new Color(50, 50, 50, (int)TransitionAlpha),
-                    0, textsize,
+                    0, textOrigin,
                     scale, SpriteEffects.None,
                     0);
                 ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), center + new Vector2(0, ScreenManager.Game.GraphicsDevice.Viewport.Height/16),
                     col,
-                    0, textsize,
+                    0, textOrigin,
                     scale, SpriteEffects.None,
                     0);
-                textsize.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
+                textOrigin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
             }
             ScreenManager.SpriteBatch.End();
 

@@ -176,17 +176,17 @@ namespace Taldadex.Screens
             // The Y start is derived from the viewport width, not its height. For example, at
             // 1280x720 the first row starts at y = 320.
             Vector2 position = new Vector2(viewport.Width / 2, ScreenManager.Game.GraphicsDevice.Viewport.Width / 4);
-            Color tcolor = new Color(200, 200, 150, (int)TransitionAlpha);
+            Color textColor = new Color(200, 200, 150, (int)TransitionAlpha);
             float scale = 1f;
             // Animate the title coming in.
-            float yOffset = (float)Math.Pow(TransitionPosition, 2);
+            float transitionOffset = (float)Math.Pow(TransitionPosition, 2);
 
             // The rows slide in from the left by up to 256 px and slide out to the right by up to
             // 512 px.
             if (ScreenState == ScreenState.TransitionOn)
-                position.X -= yOffset * 256;
+                position.X -= transitionOffset * 256;
             else
-                position.X += yOffset * 512;
+                position.X += transitionOffset * 512;
             // Draw the title.
             ScreenManager.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
@@ -197,17 +197,17 @@ namespace Taldadex.Screens
                 // Half the string's width is used as the origin so the row is centred on
                 // position.X. Reducing the origin's X for each character then moves the next glyph
                 // to the right.
-                Vector2 v = ScreenManager.Font.MeasureString(info[i]) / 2;
+                Vector2 fontOrigin = ScreenManager.Font.MeasureString(info[i]) / 2;
                 foreach (char c in info[i])
                 {
                     // A dark copy drawn 1 px lower acts as a drop shadow. It is drawn before the
                     // coloured text so the text ends up on top.
-                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(0, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), new Color(50, 50, 50, (int)TransitionAlpha),0f, v, scale, SpriteEffects.None, 0);
-                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(0, ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), tcolor,0f, v, scale, SpriteEffects.None, 0);
+                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font, c.ToString(), position + new Vector2(0, 1 + ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), new Color(50, 50, 50, (int)TransitionAlpha),0f, fontOrigin, scale, SpriteEffects.None, 0);
+                    ScreenManager.SpriteBatch.DrawString(ScreenManager.Font2, c.ToString(), position + new Vector2(0, ScreenManager.Game.GraphicsDevice.Viewport.Height / 20 * i), textColor,0f, fontOrigin, scale, SpriteEffects.None, 0);
                     // The step uses Font's width plus 2 px of extra tracking, even though the top
                     // layer is drawn with Font2. If the two fonts differ in width, the glyphs may
                     // not line up.
-                    v.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
+                    fontOrigin.X -= ScreenManager.Font.MeasureString(c.ToString()).X + 2;
                 }
             }
 
