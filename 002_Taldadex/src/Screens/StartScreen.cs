@@ -22,9 +22,9 @@ namespace Taldadex.Screens
         public StartScreen()
             : base("Year 2104")
         {
-            MenuEntry backMenuEntry = new MenuEntry("Press Start to Proceed");
-            backMenuEntry.Selected += BackEntrySelected;
-            MenuEntries.Add(backMenuEntry);
+            MenuEntry proceedMenuEntry = new MenuEntry("Press Start to Proceed");
+            proceedMenuEntry.Selected += ProceedEntrySelected;
+            MenuEntries.Add(proceedMenuEntry);
         }
 
         public override void LoadContent()
@@ -37,7 +37,7 @@ namespace Taldadex.Screens
             base.LoadContent();
         }
 
-        void BackEntrySelected(object sender, EventArgs e)
+        void ProceedEntrySelected(object sender, EventArgs e)
         {
             // Sets up the controllers and marks the title screen as passed before the main menu
             // opens.
