@@ -2465,20 +2465,20 @@ namespace Taldadex
                                                                     }
 
 
-                                                                    // Player index 0 steps p1LR and p1RR and rumbles
-                                                                    // controller One. Index 1 steps p2LR and p2RR and
+                                                                    // Player index 0 steps p1LeftRumble and p1RightRumble and rumbles
+                                                                    // controller One. Index 1 steps p2LeftRumble and p2RightRumble and
                                                                     // rumbles controller Two. Both happen even when the
                                                                     // enemy survives the ram.
                                                                     if (l == 0)
                                                                     {
-                                                                        p1LR++;
-                                                                        p1RR++;
+                                                                        p1LeftRumble++;
+                                                                        p1RightRumble++;
                                                                         GamePad.SetVibration(PlayerIndex.One, 1.0f, 1.0f);
                                                                     }
                                                                     if (l == 1)
                                                                     {
-                                                                        p2LR++;
-                                                                        p2RR++;
+                                                                        p2LeftRumble++;
+                                                                        p2RightRumble++;
                                                                         GamePad.SetVibration(PlayerIndex.Two, 1.0f, 1.0f);
                                                                     }
                                                                 }
@@ -2543,14 +2543,14 @@ namespace Taldadex
 
                                                                     if (l == 0)
                                                                     {
-                                                                        p1LR++;
-                                                                        p1RR++;
+                                                                        p1LeftRumble++;
+                                                                        p1RightRumble++;
                                                                         GamePad.SetVibration(PlayerIndex.One, 1.0f, 1.0f);
                                                                     }
                                                                     if (l == 1)
                                                                     {
-                                                                        p2LR++;
-                                                                        p2RR++;
+                                                                        p2LeftRumble++;
+                                                                        p2RightRumble++;
                                                                         GamePad.SetVibration(PlayerIndex.Two, 1.0f, 1.0f);
                                                                     }
                                                                 }

@@ -32,8 +32,8 @@ namespace Taldadex
             // 1), so playerShip must hold at least as many entries as players.
             for (int i = 0; i < players; i++)
             {
-                ref float leftRumble = ref (i == 0 ? ref p1LR : ref p2LR);
-                ref float rightRumble = ref (i == 0 ? ref p1RR : ref p2RR);
+                ref float leftRumble = ref (i == 0 ? ref p1LeftRumble : ref p2LeftRumble);
+                ref float rightRumble = ref (i == 0 ? ref p1RightRumble : ref p2RightRumble);
 
                 // Pressing Start joins an inactive ship and revives it. Update runs once right
                 // away so the ship is positioned before the checks below use it this same frame.
@@ -505,28 +505,28 @@ namespace Taldadex
                     // 0.967 per frame, leaving roughly 13% after one second.
                     if (i == 0)
                     {
-                        p1LR = p1LR * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
-                        p1RR = p1RR * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
+                        p1LeftRumble = p1LeftRumble * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
+                        p1RightRumble = p1RightRumble * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
 
                         // The clamp keeps the motor speeds in the 0 to 1 range SetVibration
                         // accepts. It also catches a negative factor when a frame lasts longer
                         // than 0.5 s.
-                        p1LR = MathHelper.Clamp(p1LR,0f,1f);
-                        p1RR = MathHelper.Clamp(p1RR,0f,1f);
+                        p1LeftRumble = MathHelper.Clamp(p1LeftRumble,0f,1f);
+                        p1RightRumble = MathHelper.Clamp(p1RightRumble,0f,1f);
 
-                        GamePad.SetVibration((PlayerIndex)Player1Pad, p1LR, p1RR);
+                        GamePad.SetVibration((PlayerIndex)Player1Pad, p1LeftRumble, p1RightRumble);
                     }
 
                     // This is the same decay as for player 1, sent to Player2Pad.
                     if (i == 1)
                     {
-                        p2LR = p2LR * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
-                        p2RR = p2RR * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
+                        p2LeftRumble = p2LeftRumble * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
+                        p2RightRumble = p2RightRumble * (1 - 2 * (float)gameTime.ElapsedGameTime.TotalSeconds);
 
-                        p2LR = MathHelper.Clamp(p2LR, 0f, 1f);
-                        p2RR = MathHelper.Clamp(p2RR, 0f, 1f);
+                        p2LeftRumble = MathHelper.Clamp(p2LeftRumble, 0f, 1f);
+                        p2RightRumble = MathHelper.Clamp(p2RightRumble, 0f, 1f);
 
-                        GamePad.SetVibration((PlayerIndex)Player2Pad, p2LR, p2RR);
+                        GamePad.SetVibration((PlayerIndex)Player2Pad, p2LeftRumble, p2RightRumble);
                     }
                 }
             }

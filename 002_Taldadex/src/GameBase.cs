@@ -117,10 +117,10 @@ namespace Taldadex
         #endregion
 
         #region Player Control
-        float p1RR;
-        float p1LR;
-        float p2RR;
-        float p2LR;
+        float p1RightRumble;
+        float p1LeftRumble;
+        float p2RightRumble;
+        float p2LeftRumble;
 
         #endregion
 
