@@ -123,8 +123,8 @@ namespace Taldadex
 
             border = new Rectangle[2];
 
-            float transWidth;
-            float transHeight;            
+            float left;
+            float top;            
             // Each border panel is one sixth of the 4:3 width plus the side margin, so it also
             // covers the letterbox strip. At 1280x720: 960/6 + 160 = 320 pixels wide, full
             // viewport height.
@@ -133,73 +133,73 @@ namespace Taldadex
 
             // The right panel starts five sixths of the way across the 4:3 area. At 1280x720 that
             // is 800 + 160 = 960, so its right edge meets the viewport edge at 1280.
-            transWidth = (screen.X - (screen.X / 6.0f)) + difference;
-            this.border[1] = new Rectangle((int)(transWidth), 0, (int)panelWidth, device.Viewport.Height);
+            left = (screen.X - (screen.X / 6.0f)) + difference;
+            this.border[1] = new Rectangle((int)(left), 0, (int)panelWidth, device.Viewport.Height);
 
             vials1 = new Rectangle[4];
 
-            transWidth = (screen.X / 120.0f) + difference;
+            left = (screen.X / 120.0f) + difference;
             // Rows are in sixtieths of screen.Y plus the top margin. The rocket frame is at row
             // 32, the shield frame at row 36, and the four reserve frames at rows 42 to 54, 4
             // apart. Each frame is 3/60 tall.
-            transHeight = ((screen.Y / 60.0f) * 32.0f) + screen.Y/20.0f;
+            top = ((screen.Y / 60.0f) * 32.0f) + screen.Y/20.0f;
             float width = (screen.X / 60.0f) * 9;
             float critHeight = (screen.Y / 60) * 3;
-            this.rockets1 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            this.rockets1 = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 36.0f) + screen.Y / 20.0f;
-            this.shield1 = new Rectangle((int)(transWidth), (int)transHeight, (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 36.0f) + screen.Y / 20.0f;
+            this.shield1 = new Rectangle((int)(left), (int)top, (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 42.0f) + screen.Y/20.0f;
-            this.vials1[0] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 42.0f) + screen.Y/20.0f;
+            this.vials1[0] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 46.0f) + screen.Y/20.0f;
-            this.vials1[1] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 46.0f) + screen.Y/20.0f;
+            this.vials1[1] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
             
-            transHeight = ((screen.Y / 60.0f) * 50.0f) + screen.Y/20.0f;
-            this.vials1[2] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 50.0f) + screen.Y/20.0f;
+            this.vials1[2] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 54.0f) + screen.Y/20.0f;
-            this.vials1[3] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 54.0f) + screen.Y/20.0f;
+            this.vials1[3] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
             
-            transWidth = (screen.X / 60.0f) * 2f + difference;
-            transHeight = (screen.Y / 60.0f) * 7.0f + (screen.Y / 20);
+            left = (screen.X / 60.0f) * 2f + difference;
+            top = (screen.Y / 60.0f) * 7.0f + (screen.Y / 20);
             width = screen.X / 60.0f * 6;
             // The life frame height comes from screen.Y, not screen.X: 4/10 of it, or 259 px at
             // screen.Y 648.
             float lifeHeight = (screen.Y / 10) * 4;
-            this.life1 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)lifeHeight);
+            this.life1 = new Rectangle((int)(left), (int)(top), (int)width, (int)lifeHeight);
 
             vials2 = new Rectangle[4];
 
-            transWidth = screen.X - (screen.X / 6.0f) + (screen.X / 120f) + difference;
-            transHeight = ((screen.Y / 60f) * 32.0f) + screen.Y / 20.0f;
+            left = screen.X - (screen.X / 6.0f) + (screen.X / 120f) + difference;
+            top = ((screen.Y / 60f) * 32.0f) + screen.Y / 20.0f;
             width = screen.X / 60.0f * 9;
             critHeight = (screen.Y / 60) * 3;
-            this.rockets2 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            this.rockets2 = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = (((screen.Y / 60f) * 36.0f) + screen.Y / 20.0f);
-            this.shield2 = new Rectangle((int)(transWidth), (int)transHeight, (int)width, (int)critHeight);
+            top = (((screen.Y / 60f) * 36.0f) + screen.Y / 20.0f);
+            this.shield2 = new Rectangle((int)(left), (int)top, (int)width, (int)critHeight);
 
-            transHeight = (((screen.Y / 60f) * 42.0f) + screen.Y / 20.0f);
-            this.vials2[0] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = (((screen.Y / 60f) * 42.0f) + screen.Y / 20.0f);
+            this.vials2[0] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 46.0f) + screen.Y / 20.0f;
-            this.vials2[1] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 46.0f) + screen.Y / 20.0f;
+            this.vials2[1] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 50.0f) + screen.Y / 20.0f;
-            this.vials2[2] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 50.0f) + screen.Y / 20.0f;
+            this.vials2[2] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
-            transHeight = ((screen.Y / 60.0f) * 54.0f) + screen.Y / 20.0f;
-            this.vials2[3] = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)critHeight);
+            top = ((screen.Y / 60.0f) * 54.0f) + screen.Y / 20.0f;
+            this.vials2[3] = new Rectangle((int)(left), (int)(top), (int)width, (int)critHeight);
 
             // The player 2 life frame starts 8/60 in from the right edge of the 4:3 area. Being
             // 6/60 wide, it ends 2/60 from that edge, mirroring player 1's frame.
-            transWidth = (screen.X - (screen.X / 60.0f) * 8f + difference);
-            transHeight = (screen.Y / 60.0f) * 7.0f + (screen.Y / 20);
+            left = (screen.X - (screen.X / 60.0f) * 8f + difference);
+            top = (screen.Y / 60.0f) * 7.0f + (screen.Y / 20);
             width = screen.X / 60.0f * 6;
             lifeHeight = (screen.Y / 10) * 4;
-            this.life2 = new Rectangle((int)(transWidth), (int)(transHeight), (int)width, (int)lifeHeight);
+            this.life2 = new Rectangle((int)(left), (int)(top), (int)width, (int)lifeHeight);
 
             fills1 = new Rectangle[7];
             fills2 = new Rectangle[7];
@@ -207,14 +207,14 @@ namespace Taldadex
             // from the text width.
             textBorder1 = new Rectangle[6];
 
-            transWidth = 0.0f + difference;
-            transHeight = 0.0f + screen.Y / 20f;
+            left = 0.0f + difference;
+            top = 0.0f + screen.Y / 20f;
             width = screen.X / 45f;
             critHeight = screen.Y / 11f;
-            this.textBorder1[0] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+            this.textBorder1[0] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
 
-            transWidth = screen.X - (screen.X / 45f) + difference;
-            this.textBorder1[3] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+            left = screen.X - (screen.X / 45f) + difference;
+            this.textBorder1[3] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Taldadex
         /// </summary>
         public void Update(GameTime gameTime)
         {
-            float transWidth, transHeight;
+            float left, top;
             // Only playerShip is checked for null. playerShip2 has to be set whenever playerShip
             // is, because both blocks below read it.
             if (isActive && playerShip != null)
@@ -238,89 +238,89 @@ namespace Taldadex
                     // rocket fill is at 65/120 and sits inside the rocket frame at 64/120, and the
                     // other fills follow the same way. The fill height is 2/60 inside a 3/60
                     // frame.
-                    transWidth = (screen.X / 200f * 7f) + difference;
-                    transHeight= (((screen.Y / 120f) * 65.0f) + screen.Y/20.0f);
+                    left = (screen.X / 200f * 7f) + difference;
+                    top= (((screen.Y / 120f) * 65.0f) + screen.Y/20.0f);
                     // Horizontal bar width is value * 0.91 thousandths of screen.X. A full value
                     // of 100 at screen.X 960 gives 87.36, truncated to 87 px. A value of 0 gives
                     // an empty rectangle, so nothing is drawn.
                     float critWidth = (screen.X / 1000f) * (playerShip.Rockets * 0.91f);
                     float critHeight = (screen.Y / 60.0f) * 2;
-                    this.fills1[0] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[0] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transHeight = ((screen.Y / 120f) * 73.0f) + screen.Y / 20.0f;
+                    top = ((screen.Y / 120f) * 73.0f) + screen.Y / 20.0f;
                     critWidth = (screen.X / 1000f) * (playerShip.Energy * 0.91f);
-                    this.fills1[1] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[1] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transHeight = ((screen.Y / 120f) * 85.0f) + screen.Y / 20.0f;
+                    top = ((screen.Y / 120f) * 85.0f) + screen.Y / 20.0f;
                     critWidth = (screen.X / 1000f) * (playerShip.RedEnergy * 0.91f);
-                    this.fills1[2] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[2] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transHeight = ((screen.Y / 120f) * 93.0f) + screen.Y / 20.0f;
+                    top = ((screen.Y / 120f) * 93.0f) + screen.Y / 20.0f;
                     critWidth = (screen.X / 1000f) * (playerShip.BlueEnergy * 0.91f);
-                    this.fills1[3] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[3] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transHeight = ((screen.Y / 120f) * 101.0f) + screen.Y / 20.0f;
+                    top = ((screen.Y / 120f) * 101.0f) + screen.Y / 20.0f;
                     critWidth = (screen.X / 1000f) * (playerShip.GreenEnergy * 0.91f);
-                    this.fills1[4] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[4] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transHeight = ((screen.Y / 120f) * 109.0f) + screen.Y / 20f;
+                    top = ((screen.Y / 120f) * 109.0f) + screen.Y / 20f;
                     critWidth = (screen.X / 1000f) * (playerShip.YellowEnergy * 0.91f);
-                    this.fills1[5] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[5] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
                     // The player 1 shield fill starts 6/120 in and is 8/120 of screen.X wide.
-                    transWidth = ((screen.X / 120f) * 6.0f) + difference;
+                    left = ((screen.X / 120f) * 6.0f) + difference;
                     // The shield gauge is vertical and grows upward. Its bottom edge stays fixed
                     // at screen.Y * 0.45 + screen.Y/20, and its top moves down as Shield drops.
                     // Shield 100 gives a height of screen.Y/4 (162 px at screen.Y 648). Shield 0
                     // gives zero height. This assumes Shield stays in 0..100.
-                    transHeight = (screen.Y / 1000f) * (200.0f) + (screen.Y / 1000f) * ((100 - playerShip.Shield) * 2.5f) + (screen.Y / 20.0f);
+                    top = (screen.Y / 1000f) * (200.0f) + (screen.Y / 1000f) * ((100 - playerShip.Shield) * 2.5f) + (screen.Y / 20.0f);
                     critWidth = (screen.X / 120f) * 8f;
                     critHeight = (screen.Y / 1000f) * (playerShip.Shield * 2.5f);
 
-                    this.fills1[6] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills1[6] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
                 }
                 if (playerShip2.Active)
                 {
                     // Player 2's bars are right-aligned. The left edge is pushed right by the
                     // empty part (100 - value), so the right edge stays put while the bar shrinks.
                     // If a value goes above 100 the bar runs past that edge to the left.
-                    transWidth = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.Rockets) * 0.91f);
-                    transHeight = ((screen.Y / 120) * 65) + screen.Y / 20f;
+                    left = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.Rockets) * 0.91f);
+                    top = ((screen.Y / 120) * 65) + screen.Y / 20f;
                     float critWidth = (screen.X / 1000f) * (playerShip2.Rockets * 0.91f);
                     float critHeight = (screen.Y / 60) * 2;
-                    this.fills2[0] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[0] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transWidth = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.Energy) * 0.91f);
-                    transHeight = ((screen.Y / 120) * 73) + screen.Y / 20f;
+                    left = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.Energy) * 0.91f);
+                    top = ((screen.Y / 120) * 73) + screen.Y / 20f;
                     critWidth = (screen.X / 1000f) * (playerShip2.Energy * 0.91f);
-                    this.fills2[1] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[1] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transWidth = screen.X - (screen.X / 6f) + (screen.X / 400f) * 17f + difference + (screen.X / 1000f) * ((100 - playerShip2.RedEnergy) * 0.91f);
-                    transHeight = (screen.Y / 120f) * 85.0f + (screen.Y/20.0f);
+                    left = screen.X - (screen.X / 6f) + (screen.X / 400f) * 17f + difference + (screen.X / 1000f) * ((100 - playerShip2.RedEnergy) * 0.91f);
+                    top = (screen.Y / 120f) * 85.0f + (screen.Y/20.0f);
                     critWidth = (screen.X / 1000f) * (playerShip2.RedEnergy * 0.91f);
-                    this.fills2[2] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[2] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transWidth = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.BlueEnergy) * 0.91f);
-                    transHeight = ((screen.Y / 120) * 93) + screen.Y / 20f;
+                    left = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.BlueEnergy) * 0.91f);
+                    top = ((screen.Y / 120) * 93) + screen.Y / 20f;
                     critWidth = (screen.X / 1000f) * (playerShip2.BlueEnergy * 0.91f);
-                    this.fills2[3] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[3] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transWidth = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.GreenEnergy) * 0.91f);
-                    transHeight = ((screen.Y / 120) * 101) + screen.Y / 20f;
+                    left = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.GreenEnergy) * 0.91f);
+                    top = ((screen.Y / 120) * 101) + screen.Y / 20f;
                     critWidth = (screen.X / 1000f) * (playerShip2.GreenEnergy * 0.91f);
-                    this.fills2[4] = new Rectangle((int)transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[4] = new Rectangle((int)left, (int)top, (int)critWidth, (int)critHeight);
 
-                    transWidth = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.YellowEnergy) * 0.91f);
-                    transHeight = ((screen.Y / 120) * 109) + screen.Y / 20f;
+                    left = (screen.X - (screen.X / 6) + (screen.X / 400f) * 17f) + difference + (screen.X / 1000f) * ((100 - playerShip2.YellowEnergy) * 0.91f);
+                    top = ((screen.Y / 120) * 109) + screen.Y / 20f;
                     critWidth = ((screen.X / 1000f) * (playerShip2.YellowEnergy * 0.91f));
-                    this.fills2[5] = new Rectangle((int)transWidth , (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[5] = new Rectangle((int)left , (int)top, (int)critWidth, (int)critHeight);
 
                     // The player 2 shield fill starts 3/60 into the right panel.
-                    transWidth = screen.X - (screen.X / 6) + (screen.X / 60) * 3f + difference;
-                    transHeight = (screen.Y / 1000f) * (200) + (screen.Y / 1000f) * ((100 - playerShip2.Shield) * 2.5f) + (screen.Y/20.0f);
+                    left = screen.X - (screen.X / 6) + (screen.X / 60) * 3f + difference;
+                    top = (screen.Y / 1000f) * (200) + (screen.Y / 1000f) * ((100 - playerShip2.Shield) * 2.5f) + (screen.Y/20.0f);
                     critWidth = (screen.X / 120) * 8;
                     critHeight = (screen.Y / 1000f) * (playerShip2.Shield * 2.5f);
-                    this.fills2[6] = new Rectangle((int) transWidth, (int)transHeight, (int)critWidth, (int)critHeight);
+                    this.fills2[6] = new Rectangle((int) left, (int)top, (int)critWidth, (int)critHeight);
                 }
 
                 timer += (float)gameTime.ElapsedGameTime.TotalSeconds;
@@ -415,55 +415,55 @@ namespace Taldadex
 
                 // The text plates are measured here rather than in LoadContent because their width
                 // follows the current score string, which changes when Update refreshes the text.
-                float transWidth;
-                float transHeight = 0.0f + screen.Y / 20f;        
-                transWidth = ((screen.X / 45.0f) + difference);
+                float left;
+                float top = 0.0f + screen.Y / 20f;        
+                left = ((screen.X / 45.0f) + difference);
                 float width = (spriteFont2.MeasureString(p1Score).X + 1.5f) * scale;
                 float critHeight = screen.Y / 11;
-                this.textBorder1[1] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+                this.textBorder1[1] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
                 this.spriteBatch.Draw(this.leftTextBorderMiddle, textBorder1[1], Color.White);
 
                 // The arrow piece starts half a scaled pixel inside the middle piece (1.0 instead
                 // of 1.5), so the two overlap and leave no gap after truncation.
-                transWidth = ((screen.X / 45.0f) + (spriteFont2.MeasureString(p1Score).X + 1.0f) * scale + difference);
+                left = ((screen.X / 45.0f) + (spriteFont2.MeasureString(p1Score).X + 1.0f) * scale + difference);
                 width = screen.X / 15;
-                this.textBorder1[2] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+                this.textBorder1[2] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
                 this.spriteBatch.Draw(this.leftTextBorderEnd, textBorder1[2], Color.White);
 
                 // The end cap is drawn after the middle piece, so it covers the middle piece's
                 // left end.
                 this.spriteBatch.Draw(this.leftTextBorderBase, textBorder1[0], Color.White);
 
-                transWidth = (screen.X / 60.0f) + difference;
-                this.spriteBatch.DrawString(spriteFont2, p1Score, new Vector2(transWidth, transHeight), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                left = (screen.X / 60.0f) + difference;
+                this.spriteBatch.DrawString(spriteFont2, p1Score, new Vector2(left, top), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
 
                 // LineSpacing/3 is integer division, and only that third is scaled, so the second
                 // line sits a little more than one line below the first.
-                transHeight = spriteFont2.LineSpacing + (spriteFont2.LineSpacing/3) * scale + screen.Y / 20.0f;
-                this.spriteBatch.DrawString(spriteFont2, p1Lives, new Vector2(transWidth, transHeight), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                top = spriteFont2.LineSpacing + (spriteFont2.LineSpacing/3) * scale + screen.Y / 20.0f;
+                this.spriteBatch.DrawString(spriteFont2, p1Lives, new Vector2(left, top), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
 
-                transHeight = screen.Y / 20f;
+                top = screen.Y / 20f;
                 // The right plate is mirrored. Its middle piece ends screen.X/45 inside the right
                 // edge, just where the end cap in textBorder1[3] begins.
-                transWidth = screen.X - (spriteFont2.MeasureString(p2Score).X + 1.5f) * scale - (screen.X / 45.0f) + difference;
+                left = screen.X - (spriteFont2.MeasureString(p2Score).X + 1.5f) * scale - (screen.X / 45.0f) + difference;
                 width = (spriteFont2.MeasureString(p2Score).X + 1.5f) * scale;
-                this.textBorder1[4] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+                this.textBorder1[4] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
                 this.spriteBatch.Draw(this.rightTextBorderMiddle, textBorder1[4], Color.White);
 
                 // The right arrow sits left of the middle piece and overlaps it by 0.75 scaled
                 // pixels.
-                transWidth = screen.X - (spriteFont2.MeasureString(p2Score).X + 0.75f) * scale - (screen.X / 45.0f) - (screen.X / 15) + difference;
+                left = screen.X - (spriteFont2.MeasureString(p2Score).X + 0.75f) * scale - (screen.X / 45.0f) - (screen.X / 15) + difference;
                 width = screen.X / 15;
-                this.textBorder1[5] = new Rectangle((int)transWidth, (int)transHeight, (int)width, (int)critHeight);
+                this.textBorder1[5] = new Rectangle((int)left, (int)top, (int)width, (int)critHeight);
                 this.spriteBatch.Draw(this.rightTextBorderEnd, textBorder1[5], Color.White);
 
                 this.spriteBatch.Draw(this.rightTextBorderBase, textBorder1[3], Color.White);
 
-                transWidth = screen.X - (spriteFont2.MeasureString(p2Score).X + 1.5f) * scale - (screen.X / 45.0f) + difference;
-                this.spriteBatch.DrawString(spriteFont2, p2Score, new Vector2(transWidth, transHeight), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                left = screen.X - (spriteFont2.MeasureString(p2Score).X + 1.5f) * scale - (screen.X / 45.0f) + difference;
+                this.spriteBatch.DrawString(spriteFont2, p2Score, new Vector2(left, top), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
 
-                transHeight = spriteFont2.LineSpacing + (spriteFont2.LineSpacing/3) * scale + screen.Y / 20f;
-                this.spriteBatch.DrawString(spriteFont2, p2Lives, new Vector2(transWidth, transHeight), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+                top = spriteFont2.LineSpacing + (spriteFont2.LineSpacing/3) * scale + screen.Y / 20f;
+                this.spriteBatch.DrawString(spriteFont2, p2Lives, new Vector2(left, top), new Color(78, 128, 112), 0, Vector2.Zero, scale, SpriteEffects.None, 0);
 
 
                 int val;
