@@ -38,7 +38,7 @@ namespace Taldadex
             
             Viewport viewport = device.Viewport;
 
-            aspectRatio = (float)viewport.Width / (float)device.Viewport.Height;
+            aspectRatio = (float)viewport.Width / device.Viewport.Height;
             // The frustum is scaled against a 1280 by 960 reference, so at that size it stays 4096
             // by 3072.
             orthoWidthFrustum = orthoWidthFrustum * (device.Viewport.Width / 1280f);

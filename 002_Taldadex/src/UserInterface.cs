@@ -485,22 +485,22 @@ namespace Taldadex
                     textPosition.Y = (screen.Y / 120f) * 73.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip.RedEnergy;
+                    val = playerShip.RedEnergy;
                     textPosition.X = (screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 85.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip.BlueEnergy;
+                    val = playerShip.BlueEnergy;
                     textPosition.X = (screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 93.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip.GreenEnergy;
+                    val = playerShip.GreenEnergy;
                     textPosition.X = (screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 101.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip.YellowEnergy;
+                    val = playerShip.YellowEnergy;
                     textPosition.X = (screen.X / 240f) * 17f + difference - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 109.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
@@ -527,22 +527,22 @@ namespace Taldadex
                     textPosition.Y = (screen.Y / 120f) * 73.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip2.RedEnergy;
+                    val = playerShip2.RedEnergy;
                     textPosition.X = screen.X + difference - (screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 85.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip2.BlueEnergy;
+                    val = playerShip2.BlueEnergy;
                     textPosition.X = screen.X + difference - (screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 93.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip2.GreenEnergy;
+                    val = playerShip2.GreenEnergy;
                     textPosition.X = screen.X + difference - (screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 101.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                    val = (int)playerShip2.YellowEnergy;
+                    val = playerShip2.YellowEnergy;
                     textPosition.X = screen.X + difference - (screen.X / 240f) * 21f - spriteFont.MeasureString(val.ToString()).X * scale / 2.0f;
                     textPosition.Y = (screen.Y / 120f) * 109.0f + screen.Y / 20f;
                     spriteBatch.DrawString(spriteFont, val.ToString(), textPosition, Color.LightGray, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
