@@ -1245,16 +1245,16 @@ namespace Taldadex
                                                                     float xPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.X - thisIns.iData.Position.X;
                                                                     float yPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.Y - thisIns.iData.Position.Y;
 
-                                                                    // z points from the other model's centre to the
+                                                                    // bounceNormal points from the other model's centre to the
                                                                     // bullet in the XY plane. Both Normalize calls below
                                                                     // need non-zero input. A bullet with zero velocity,
                                                                     // or one centred exactly on the other model, would
                                                                     // give NaN components.
-                                                                    Vector3 z = new Vector3(xPos, yPos, 0);
+                                                                    Vector3 bounceNormal = new Vector3(xPos, yPos, 0);
 
                                                                     // Set velocity to direction.
                                                                     myLevel.MiniLevel[i].Models[j].Instance[k].iData.Velocity = -Vector3.Reflect(
-                                                                        Vector3.Normalize(myLevel.MiniLevel[i].Models[j].Instance[k].iData.Velocity), Vector3.Normalize(z));
+                                                                        Vector3.Normalize(myLevel.MiniLevel[i].Models[j].Instance[k].iData.Velocity), Vector3.Normalize(bounceNormal));
 
                                                                     // The new direction has unit length, so this sets
                                                                     // the speed to exactly MaxSpeed, whatever it was

@@ -575,24 +575,24 @@ namespace Taldadex
                 if (p.ProjectileTypeID == 23 || p.ProjectileTypeID == 46)
                 {
 
-                    int x = -1;
+                    int activeMiniLevel = -1;
                     
                     // Scans every mini level rather than stopping early, so when several are
                     // active the last one with the highest index wins.
                     for (int i = 0; i < myLevel.MiniLevel.Count; i++)
                     {
                         if (myLevel.MiniLevel[i].Active)
-                            x = i;
+                            activeMiniLevel = i;
                     }
 
                     
 
-                    // x stays -1 when no mini level is active, and then null is passed instead of
+                    // activeMiniLevel stays -1 when no mini level is active, and then null is passed instead of
                     // a model list.
-                    if (x > -1)
+                    if (activeMiniLevel > -1)
                     {
                         p.Update(tempGameTime, playerShip[0].Position, playerShip[1].Position,
-                                ref particles, ref projectiles, ref lights, myLevel.MiniLevel[x].Models, device, camera.viewMatrix,
+                                ref particles, ref projectiles, ref lights, myLevel.MiniLevel[activeMiniLevel].Models, device, camera.viewMatrix,
                                 camera.projectionMatrix,
                                  ref warpComponent, playerShip[0].Dead, playerShip[1].Dead, ref audio, playerShip[0].Active,
                                  playerShip[1].Active);
