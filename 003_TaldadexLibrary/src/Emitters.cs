@@ -104,16 +104,16 @@ namespace TaldadexLibrary
         protected override Emitters Read(ContentReader input, Emitters existingInstance)
         {
             // A new instance is always built, so existingInstance is ignored.
-            Emitters emitt0r = new Emitters();
+            Emitters emitter = new Emitters();
 
-            emitt0r.ShipType = input.ReadInt32();
-            emitt0r.Delay = input.ReadSingle();
-            emitt0r.EmitterTime = input.ReadSingle();
-            emitt0r.EDuration = input.ReadSingle();
-            emitt0r.Position = input.ReadVector3();
-            emitt0r.PathNode = input.ReadObject<List<PathNode>>();
+            emitter.ShipType = input.ReadInt32();
+            emitter.Delay = input.ReadSingle();
+            emitter.EmitterTime = input.ReadSingle();
+            emitter.EDuration = input.ReadSingle();
+            emitter.Position = input.ReadVector3();
+            emitter.PathNode = input.ReadObject<List<PathNode>>();
 
-            return emitt0r;
+            return emitter;
 
         }
     }

@@ -167,52 +167,52 @@ namespace TaldaDexLibrary
         {
             // The constructor already allocates all seven arrays, and the reader replaces each one
             // before filling it.
-            HighScore temp = new HighScore();
+            HighScore highScore = new HighScore();
 
-            temp.level1 = new int[10];
+            highScore.level1 = new int[10];
             
             for (int i = 0; i < 10; i++)
             {
-                temp.level1[i] = input.ReadInt32();
+                highScore.level1[i] = input.ReadInt32();
             }
 
-            temp.level2 = new int[10];
+            highScore.level2 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level2[i] = input.ReadInt32();
+                highScore.level2[i] = input.ReadInt32();
             }
 
-            temp.level3 = new int[10];
+            highScore.level3 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level3[i] = input.ReadInt32();
+                highScore.level3[i] = input.ReadInt32();
             }
 
-            temp.level4 = new int[10];
+            highScore.level4 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level4[i] = input.ReadInt32();
+                highScore.level4[i] = input.ReadInt32();
             }
 
-            temp.level5 = new int[10];
+            highScore.level5 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level5[i] = input.ReadInt32();
+                highScore.level5[i] = input.ReadInt32();
             }
 
-            temp.level6 = new int[10];
+            highScore.level6 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level6[i] = input.ReadInt32();
+                highScore.level6[i] = input.ReadInt32();
             }
 
-            temp.level7 = new int[10];
+            highScore.level7 = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                temp.level7[i] = input.ReadInt32();
+                highScore.level7[i] = input.ReadInt32();
             }
 
-            return temp;
+            return highScore;
         }
     }
 }

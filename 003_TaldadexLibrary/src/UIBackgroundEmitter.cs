@@ -180,11 +180,11 @@ namespace TaldadexLibrary
         /// </summary>
         protected override BackgroundEmitter Read(ContentReader input, BackgroundEmitter existingInstance)
         {
-            BackgroundEmitter bgi = new BackgroundEmitter();
-            bgi.EmitterType = input.ReadInt32();
-            bgi.ColourType = input.ReadInt32();
+            BackgroundEmitter emitter = new BackgroundEmitter();
+            emitter.EmitterType = input.ReadInt32();
+            emitter.ColourType = input.ReadInt32();
             
-            return bgi;
+            return emitter;
         }
     }
 }
