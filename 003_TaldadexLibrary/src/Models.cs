@@ -401,20 +401,20 @@ namespace TaldadexLibrary
             }
         }
 
-        public static float WrapAngle(float radians)
+        public static float WrapAngle(float degrees)
         {
-            while (radians < -180)
+            while (degrees < -180)
             {
-                radians += 360;
+                degrees += 360;
             }
-            while (radians > 180)
+            while (degrees > 180)
             {
-                radians -= 360;
+                degrees -= 360;
             }
 
 
 
-            return radians;
+            return degrees;
 
         }
         #endregion

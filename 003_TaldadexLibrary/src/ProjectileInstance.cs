@@ -293,14 +293,14 @@ namespace TaldadexLibrary
         }
 
         /// <summary>
-        /// Despite the parameter name, this works in degrees and wraps the value into [-180, 180].
+        /// Works in degrees and wraps the value into [-180, 180].
         /// For example 270 becomes -90.
         /// </summary>
-        public static float WrapAngle(float radians)
+        public static float WrapAngle(float degrees)
         {
-            while (radians < -180) radians += 360;
-            while (radians > 180) radians -= 360;
-            return radians;
+            while (degrees < -180) degrees += 360;
+            while (degrees > 180) degrees -= 360;
+            return degrees;
         }
     }
 }
