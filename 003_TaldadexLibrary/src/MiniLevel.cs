@@ -28,7 +28,7 @@ namespace TaldadexLibrary
         /// </summary>
         static Random random = new Random();
 
-        private float aTimer = 0.0f;
+        private float dropInTimer = 0.0f;
 
         GraphicsDevice device;
 
@@ -267,12 +267,12 @@ namespace TaldadexLibrary
             {
                 if (!allDone)
                 {
-                    aTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (aTimer > 1.5f)
+                    dropInTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (dropInTimer > 1.5f)
                     {
                         AddNew(content, shipData, 16, new Vector3(RandomBetween(-1750f, 1750f), RandomBetween(4000f, 5000f), 0f), Vector3.Zero,
                             ref modelInstance);
-                        aTimer = 0.0f;
+                        dropInTimer = 0.0f;
                     }
                 }
             }

@@ -45,10 +45,10 @@ namespace TaldadexLibrary
         private int lives = 5;
 
         /// <summary>
-        /// temp1 holds the seconds since the last power-up volley, and rot1 is the yellow pattern's
+        /// powerUpTimer holds the seconds since the last power-up volley, and rot1 is the yellow pattern's
         /// spin angle in degrees.
         /// </summary>
-        private float temp1 = 0f;
+        private float powerUpTimer = 0f;
         private float rot1;
 
         private int redEnergy = 0;
@@ -312,10 +312,10 @@ namespace TaldadexLibrary
             if (yellow > 0)
             {
                 yellow -= (float)gameTime.ElapsedGameTime.TotalSeconds;
-                // temp1 is shared with the red timer, so with both power-ups active it advances
+                // powerUpTimer is shared with the red timer, so with both power-ups active it advances
                 // twice per frame.
-                temp1 += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                if (temp1 > 0.05f)
+                powerUpTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                if (powerUpTimer > 0.05f)
                 {
                     Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1));
                     // This needs at least 48 entries in projectiles. The eight shots are 45
@@ -337,7 +337,7 @@ namespace TaldadexLibrary
                     matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 315));
                     projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 315), true, 0.6f, Vector3.Zero, pNum);
 
-                    temp1 = 0;
+                    powerUpTimer = 0;
                 }
 
                 // The pattern turns 180 degrees per second, which is half a turn each second.
@@ -345,10 +345,10 @@ namespace TaldadexLibrary
             }
             if (red > 0)
             {
-                temp1 += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                powerUpTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
                 // Bursts fire at most every 0.25 s, so red = 4 gives four bursts over about one
                 // second.
-                if (temp1 > 0.25f)
+                if (powerUpTimer > 0.25f)
                 {
                     red -= 1;
                     // The fan holds 30 shots 3 degrees apart, from 135 to 222 degrees, fired along
@@ -358,7 +358,7 @@ namespace TaldadexLibrary
                         Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(i * 3 + 135));
                         projectiles[45].AddProjectile(position, matrx.Down * 2000, Vector3.Zero, false, 0, Vector3.Zero, pNum);
                     }
-                    temp1 = 0;
+                    powerUpTimer = 0;
                 }
             }
 
