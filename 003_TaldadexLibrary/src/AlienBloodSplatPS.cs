@@ -44,8 +44,8 @@ namespace TaldadexLibrary
             settings.TextureName = @"Textures\Particle Effects\AlienBloodSplat";
             settings.MaxParticles = 200;
             // Chosen once per system, giving 0.5 to 1 second for every splat in it.
-            float what = RandomBetween(.5f, 1);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(.5f, 1);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             // With zero velocity range the splat stays where it is spawned.

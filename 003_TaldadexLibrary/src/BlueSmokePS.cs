@@ -19,8 +19,8 @@ namespace TaldadexLibrary
 
             // The lifetime is rolled once when the system is set up, so every puff lasts the same
             // time, between 0.5 and 1 s.
-            float random = RandomBetween(0.5f, 1f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(0.5f, 1f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = -125;
             settings.MaxHorizontalVelocity = 125;

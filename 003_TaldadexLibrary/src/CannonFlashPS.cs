@@ -45,8 +45,8 @@ namespace TaldadexLibrary
             settings.MaxParticles = 1000;
             // Set once per system, so every flash particle in it has the same 0.75 to 1.5 second
             // life.
-            float what = RandomBetween(.75f, 1.5f);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(.75f, 1.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             // Fast spread of up to 400 units a second each way, damped to a stop by EndVelocity 0.

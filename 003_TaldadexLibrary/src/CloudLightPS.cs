@@ -44,8 +44,8 @@ namespace TaldadexLibrary
             settings.TextureName = @"Textures\Particle Effects\smoke";
             settings.MaxParticles = 4000;
             // Chosen once per system, so one system's clouds all last the same 4 to 8.5 seconds.
-            float what = RandomBetween(4, 8.5f);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(4, 8.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = -50;
             settings.MaxHorizontalVelocity = 50;

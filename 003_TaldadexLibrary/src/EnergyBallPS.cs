@@ -34,8 +34,8 @@ namespace TaldadexLibrary
 
             // StartRotation is rolled once per system, so every particle starts at the same angle
             // between -3 and 3. Only the ±10 spin varies from particle to particle.
-            float random = RandomBetween(-3, 3);
-            settings.StartRotation = random;
+            float startRotation = RandomBetween(-3, 3);
+            settings.StartRotation = startRotation;
             settings.MinRotateSpeed = -10;
             settings.MaxRotateSpeed = 10;
 

@@ -47,8 +47,8 @@ namespace TaldadexLibrary
             settings.MaxParticles = 4000;
             // Picked once per InitializeSettings call, so every particle of this system shares the
             // same duration of 0.25 to 0.5 seconds.
-            float what = RandomBetween(.25f, .5f);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(.25f, .5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             settings.MinHorizontalVelocity = -200;

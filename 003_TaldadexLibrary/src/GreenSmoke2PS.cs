@@ -18,8 +18,8 @@ namespace TaldadexLibrary
             settings.MaxParticles = 25000;
 
             // Chosen once per system, so all puffs share one lifetime between 0.25 and 2.5 s.
-            float random = RandomBetween(0.25f, 2.5f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(0.25f, 2.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = -250;
             settings.MaxHorizontalVelocity = 250;

@@ -44,8 +44,8 @@ namespace TaldadexLibrary
             settings.TextureName = @"Textures\Particle Effects\PlayerHit";
             settings.MaxParticles = 1000;
             // Chosen once per system, so every flash in it lasts the same 0.1 to 0.2 seconds.
-            float what = RandomBetween(.1f, .2f);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(.1f, .2f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             settings.MinHorizontalVelocity = 0;

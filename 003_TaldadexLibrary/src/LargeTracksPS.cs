@@ -20,8 +20,8 @@ namespace TaldadexLibrary
 
             // The lifetime is chosen once at setup, between 2 and 2.5 s, and shared by every mark
             // in the system.
-            float random = RandomBetween(2, 2.5f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(2, 2.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = 0;
             settings.MaxHorizontalVelocity = 0;

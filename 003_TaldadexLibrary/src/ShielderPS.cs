@@ -19,8 +19,8 @@ namespace TaldadexLibrary
             settings.MaxParticles = 1000;
 
             // The duration is rolled once per system, so every flash lasts the same 0.1 to 0.2 s.
-            float random = RandomBetween(0.1f, 0.2f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(0.1f, 0.2f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = 0;
             settings.MaxHorizontalVelocity = 0;

@@ -19,8 +19,8 @@ namespace TaldadexLibrary
 
             // The duration is rolled once when the system starts, so every particle lasts the same
             // time, between 0.25 and 0.5 s.
-            float random = RandomBetween(0.25f, 0.5f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(0.25f, 0.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             // Speeds of up to ±400 on both axes spread the burst in every direction, and with
             // EndVelocity 0 the particles slow to a stop.

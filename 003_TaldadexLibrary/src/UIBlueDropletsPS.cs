@@ -21,8 +21,8 @@ namespace TaldadexLibrary
 
             // The duration is chosen once per system, so all droplets last the same time,
             // somewhere between 0.25 and 0.5 s.
-            float random = RandomBetween(0.25f, 0.5f);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(0.25f, 0.5f);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = -150;
             settings.MaxHorizontalVelocity = 150;

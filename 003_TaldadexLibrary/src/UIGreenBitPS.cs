@@ -44,8 +44,8 @@ namespace TaldadexLibrary
             settings.TextureName = @"Textures\Particle Effects\BulletHitGreen";
             settings.MaxParticles = 1000;
             // Chosen once per system, giving 2 to 5 seconds for every bit in it.
-            float what = RandomBetween(2, 5);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(2, 5);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             settings.MinHorizontalVelocity = -150;

@@ -21,8 +21,8 @@ namespace TaldadexLibrary
 
             // RandomBetween runs only once, when the settings are created, so every particle in
             // this system shares one duration between 2 and 5 s.
-            float random = RandomBetween(2, 5);
-            settings.Duration = TimeSpan.FromSeconds(random);
+            float duration = RandomBetween(2, 5);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
             settings.MinHorizontalVelocity = -150;
             settings.MaxHorizontalVelocity = 150;

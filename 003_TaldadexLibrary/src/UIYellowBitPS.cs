@@ -44,8 +44,8 @@ namespace TaldadexLibrary
             settings.TextureName = @"Textures\Particle Effects\BulletHitYellow";
             settings.MaxParticles = 1000;
             // Set once per system, so all its bits live the same 2 to 5 seconds.
-            float what = RandomBetween(2, 5);
-            settings.Duration = TimeSpan.FromSeconds(what);
+            float duration = RandomBetween(2, 5);
+            settings.Duration = TimeSpan.FromSeconds(duration);
 
     
             settings.MinHorizontalVelocity = -150;
