@@ -56,7 +56,7 @@ namespace TaldadexLibrary
             settings.MaxColor = Color.Turquoise;
             // A start rotation of 10 is in radians if treated as an angle. Each instance shares
             // it, and the random spin varies it.
-            settings.StartRotation = (float)10;
+            settings.StartRotation = 10;
             settings.MinRotateSpeed = -2;
             settings.MaxRotateSpeed = 2;
 

@@ -122,9 +122,7 @@ namespace TaldadexLibrary
 
         public static float RandomBetween(float min, float max)
         {
-            float number = min + (float)random.NextDouble() * (max - min);
-
-            return number;
+            return min + (float)random.NextDouble() * (max - min);
         }
 
         [ContentSerializerIgnore]
@@ -619,8 +617,6 @@ namespace TaldadexLibrary
                         float j2Dist = 0.0f;
                         for (int j = 0; j < lights.Count; j++)
                         {
-                            Vector3 temp = lights[j].Position - i.iData.Position;
-
                             float dist = Vector3.Distance(i.iData.Position, lights[j].Position);
                             dist = dist / lights[j].Intensity;
                             if (j1Dist == 0)

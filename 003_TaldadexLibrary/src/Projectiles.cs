@@ -468,7 +468,7 @@ namespace TaldadexLibrary
                                 // from 0 to 1 with the origin at the top left. The depth value of
                                 // the projection is thrown away.
                                 Vector3 tPos1 = graphics.Viewport.Project(instance[i].iData.Position, pM, vM, Matrix.Identity);
-                                Vector2 tPos2 = new Vector2(tPos1.X / (float)graphics.Viewport.Width, tPos1.Y / (float)graphics.Viewport.Height);
+                                Vector2 tPos2 = new Vector2(tPos1.X / graphics.Viewport.Width, tPos1.Y / graphics.Viewport.Height);
                                 warpComponent.AddWarpBubble(tPos2, 0.1f);
                                 if (audio.SoundToggle == true)
                                 {
@@ -485,7 +485,7 @@ namespace TaldadexLibrary
                                 lights.Add(new Lights(instance[i].iData.Position, 10, .5f, LightType.Disperse));
 
                                 Vector3 tPos1 = graphics.Viewport.Project(instance[i].iData.Position, pM, vM, Matrix.Identity);
-                                Vector2 tPos2 = new Vector2(tPos1.X / (float)graphics.Viewport.Width, tPos1.Y / (float)graphics.Viewport.Height);
+                                Vector2 tPos2 = new Vector2(tPos1.X / graphics.Viewport.Width, tPos1.Y / graphics.Viewport.Height);
                                 warpComponent.AddWarpBubble(tPos2, 0.05f);
                                 if (audio.SoundToggle == true)
                                 {
@@ -501,7 +501,7 @@ namespace TaldadexLibrary
                                 lights.Add(new Lights(instance[i].iData.Position, 10, .5f, LightType.Disperse));
 
                                 Vector3 tPos1 = graphics.Viewport.Project(instance[i].iData.Position, pM, vM, Matrix.Identity);
-                                Vector2 tPos2 = new Vector2(tPos1.X / (float)graphics.Viewport.Width, tPos1.Y / (float)graphics.Viewport.Height);
+                                Vector2 tPos2 = new Vector2(tPos1.X / graphics.Viewport.Width, tPos1.Y / graphics.Viewport.Height);
                                 warpComponent.AddWarpBubble(tPos2, 0.2f);
                             }
                             else if (projectileTypeID == 10)
@@ -520,7 +520,7 @@ namespace TaldadexLibrary
                                 lights.Add(new Lights(instance[i].iData.Position, 10, .5f, LightType.Disperse));
 
                                 Vector3 tPos1 = graphics.Viewport.Project(instance[i].iData.Position, pM, vM, Matrix.Identity);
-                                Vector2 tPos2 = new Vector2(tPos1.X / (float)graphics.Viewport.Width, tPos1.Y / (float)graphics.Viewport.Height);
+                                Vector2 tPos2 = new Vector2(tPos1.X / graphics.Viewport.Width, tPos1.Y / graphics.Viewport.Height);
                                 warpComponent.AddWarpBubble(tPos2, 0.05f);
                                 if (audio.SoundToggle == true)
                                 {
@@ -554,7 +554,7 @@ namespace TaldadexLibrary
                                 lights.Add(new Lights(instance[i].iData.Position, 10, .5f, LightType.Disperse));
 
                                 Vector3 tPos1 = graphics.Viewport.Project(instance[i].iData.Position, pM, vM, Matrix.Identity);
-                                Vector2 tPos2 = new Vector2(tPos1.X / (float)graphics.Viewport.Width, tPos1.Y / (float)graphics.Viewport.Height);
+                                Vector2 tPos2 = new Vector2(tPos1.X / graphics.Viewport.Width, tPos1.Y / graphics.Viewport.Height);
                                 warpComponent.AddWarpBubble(tPos2, 0.05f);
                                 if (audio.SoundToggle == true)
                                 {
