@@ -358,7 +358,7 @@ namespace TaldadexLibrary
         /// </summary>
         /// <param name="v">Accessed from the camera</param>
         /// <param name="p">Accessed from the camera</param>
-        public void Draw2(Matrix v, Matrix p)
+        public void DrawModel(Matrix v, Matrix p)
         {
             // Only for types with a model. Bone transforms are recomputed on every call.
             Matrix[] mats = new Matrix[terrain.Bones.Count];

@@ -59,12 +59,12 @@ namespace TaldaDexLibrary
             graphicsDevice = device;
 
             // Compute the number of instances we can draw at once.
-            int addressableVectorRegisters = 65535 / vertexCount;
+            int indexableInstances = 65535 / vertexCount;
 
             // Indices are 16-bit, so every copied vertex index must stay within 65535. For
             // example, 1000 vertices give 65 copies, capped to 60. A vertexCount of zero would
             // divide by zero.
-            maxInstances = Math.Min(addressableVectorRegisters, MaxShaderMatrices);
+            maxInstances = Math.Min(indexableInstances, MaxShaderMatrices);
 
             ReplicateIndexData();
         }

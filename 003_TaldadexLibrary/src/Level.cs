@@ -231,7 +231,7 @@ namespace TaldadexLibrary
 
                     device.BlendState = BlendState.NonPremultiplied;
 
-                    bg.Draw2(view, projection);
+                    bg.DrawModel(view, projection);
                 }
             }
                 #endregion
