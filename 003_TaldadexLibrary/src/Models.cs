@@ -248,9 +248,9 @@ namespace TaldadexLibrary
             }
             else if (modelID == 17)
             {
-                Vector3 temp = new Vector3(RandomBetween(-1000, 1000), RandomBetween(-1000, 1000), 0);
-                temp.Normalize();
-                instance[instance.Count - 1].iData.Velocity = temp * maxSpeed;
+                Vector3 direction = new Vector3(RandomBetween(-1000, 1000), RandomBetween(-1000, 1000), 0);
+                direction.Normalize();
+                instance[instance.Count - 1].iData.Velocity = direction * maxSpeed;
                 instance[instance.Count - 1].iData.Scale = RandomBetween(0.25f, 0.5f);
             }
             else if (modelID == 22)
@@ -694,8 +694,8 @@ namespace TaldadexLibrary
                                 if (j1 > -1)
                                 {
 
-                                    Vector3 temp1 = lights[j1].Position - i.iData.Position;
-                                    effect.Parameters["lightDir2"].SetValue(temp1);
+                                    Vector3 lightDirection = lights[j1].Position - i.iData.Position;
+                                    effect.Parameters["lightDir2"].SetValue(lightDirection);
                                     effect.Parameters["l2Int"].SetValue(lights[j1].Intensity);
                                 }
                                 else
@@ -706,8 +706,8 @@ namespace TaldadexLibrary
 
                                 if (j2 > -1)
                                 {
-                                    Vector3 temp1 = lights[j2].Position - i.iData.Position;
-                                    effect.Parameters["lightDir3"].SetValue(temp1);
+                                    Vector3 lightDirection = lights[j2].Position - i.iData.Position;
+                                    effect.Parameters["lightDir3"].SetValue(lightDirection);
                                     effect.Parameters["l3Int"].SetValue(lights[j2].Intensity);
                                 }
                                 else

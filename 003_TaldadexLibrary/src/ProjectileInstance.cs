@@ -31,8 +31,8 @@ namespace TaldadexLibrary
             // The clip player runs at 30 and loops the "Take 001" clip, so every projectile model
             // must contain a clip with exactly that name or the lookup throws.
             this.iData.ClipPlayer = new ClipPlayer(skd, 30f);
-            AnimationClip Clip = skd.AnimationClips["Take 001"];
-            this.iData.ClipPlayer.Play(Clip, 0, 1, true);
+            AnimationClip clip = skd.AnimationClips["Take 001"];
+            this.iData.ClipPlayer.Play(clip, 0, 1, true);
             this.iData.DestinationVector = destinationVector;
         }
 
@@ -49,8 +49,8 @@ namespace TaldadexLibrary
             this.iData.UsesLifeSpan = useslife;
             this.iData.LifeSpan = lifetime;
             this.iData.ClipPlayer = new ClipPlayer(skd, 30f);
-            AnimationClip Clip = skd.AnimationClips["Take 001"];
-            this.iData.ClipPlayer.Play(Clip, 0, 1, true);
+            AnimationClip clip = skd.AnimationClips["Take 001"];
+            this.iData.ClipPlayer.Play(clip, 0, 1, true);
             this.iData.DestinationVector = destinationVector;
             this.iData.Owner = owner;
         }

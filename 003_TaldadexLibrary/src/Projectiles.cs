@@ -649,9 +649,7 @@ namespace TaldadexLibrary
 
         public void Draw(Matrix view, Matrix projection)
         {
-            // The loop variable hides the instance field inside this loop, so instance here means
-            // a single ProjectileInstance.
-            foreach (ProjectileInstance instance in instance)
+            foreach (ProjectileInstance shot in instance)
             {   
                 foreach (ModelMesh mesh in model.Meshes)
                 {
@@ -674,7 +672,7 @@ namespace TaldadexLibrary
 
                         // Bones are set per instance before mesh.Draw, which is why the whole
                         // model is drawn again for each live shot.
-                        effect.Parameters["Bones"].SetValue(instance.iData.Bones);
+                        effect.Parameters["Bones"].SetValue(shot.iData.Bones);
                         effect.Parameters["View"].SetValue(view);
                         effect.Parameters["Projection"].SetValue(projection);
                     }
