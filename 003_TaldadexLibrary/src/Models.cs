@@ -611,39 +611,39 @@ namespace TaldadexLibrary
                 {
                     if (i.iData.Active == true)
                     {
-                        int j1 = -1;
-                        int j2 = -1;
-                        float j1Dist = 0.0f;
-                        float j2Dist = 0.0f;
+                        int nearestLight = -1;
+                        int secondLight = -1;
+                        float nearestDist = 0.0f;
+                        float secondDist = 0.0f;
                         for (int j = 0; j < lights.Count; j++)
                         {
                             float dist = Vector3.Distance(i.iData.Position, lights[j].Position);
                             dist = dist / lights[j].Intensity;
-                            if (j1Dist == 0)
+                            if (nearestDist == 0)
                             {
-                                j1Dist = dist;
-                                j1 = j;
+                                nearestDist = dist;
+                                nearestLight = j;
                             }
-                            else if (dist < j1Dist)
+                            else if (dist < nearestDist)
                             {
-                                j2Dist = j1Dist;
-                                j2 = j1;
-                                j1Dist = dist;
-                                j1 = j;
+                                secondDist = nearestDist;
+                                secondLight = nearestLight;
+                                nearestDist = dist;
+                                nearestLight = j;
                             }
                             else
                             {
-                                if (j2Dist == 0)
+                                if (secondDist == 0)
                                 {
-                                    j2Dist = dist;
-                                    j2 = j;
+                                    secondDist = dist;
+                                    secondLight = j;
                                 }
                                 else
                                 {
-                                    if (dist < j2Dist)
+                                    if (dist < secondDist)
                                     {
-                                        j2Dist = dist;
-                                        j2 = j;
+                                        secondDist = dist;
+                                        secondLight = j;
                                     }
                                 }
                             }
@@ -691,12 +691,12 @@ namespace TaldadexLibrary
                                 effect.Parameters["lightDir1"].SetValue(new Vector3(0, 0, 1));
                                 effect.Parameters["l1Int"].SetValue(1);
 
-                                if (j1 > -1)
+                                if (nearestLight > -1)
                                 {
 
-                                    Vector3 lightDirection = lights[j1].Position - i.iData.Position;
+                                    Vector3 lightDirection = lights[nearestLight].Position - i.iData.Position;
                                     effect.Parameters["lightDir2"].SetValue(lightDirection);
-                                    effect.Parameters["l2Int"].SetValue(lights[j1].Intensity);
+                                    effect.Parameters["l2Int"].SetValue(lights[nearestLight].Intensity);
                                 }
                                 else
                                 {
@@ -704,11 +704,11 @@ namespace TaldadexLibrary
                                     effect.Parameters["l2Int"].SetValue(0);
                                 }
 
-                                if (j2 > -1)
+                                if (secondLight > -1)
                                 {
-                                    Vector3 lightDirection = lights[j2].Position - i.iData.Position;
+                                    Vector3 lightDirection = lights[secondLight].Position - i.iData.Position;
                                     effect.Parameters["lightDir3"].SetValue(lightDirection);
-                                    effect.Parameters["l3Int"].SetValue(lights[j2].Intensity);
+                                    effect.Parameters["l3Int"].SetValue(lights[secondLight].Intensity);
                                 }
                                 else
                                 {

@@ -465,8 +465,8 @@ namespace TaldadexLibrary
         {
             Vector3 lightPosition;
             float lightDis;
-            int x = -1;
-            int x2 = -1;
+            int nearestLight = -1;
+            int secondLight = -1;
             float lightDist1 = 0;
             float lightDist2 = 0;
 
@@ -480,7 +480,7 @@ namespace TaldadexLibrary
                 if (lightDist1 == 0)
                 {
                     lightDist1 = lightDis;
-                    x = j;
+                    nearestLight = j;
                 }
                 else
                 {
@@ -488,9 +488,9 @@ namespace TaldadexLibrary
                     if (lightDis < lightDist1)
                     {
                         lightDist2 = lightDist1;
-                        x2 = x;
+                        secondLight = nearestLight;
                         lightDist1 = lightDis;
-                        x = j;
+                        nearestLight = j;
                     }
                     else
                     {
@@ -499,14 +499,14 @@ namespace TaldadexLibrary
                         if (lightDist2 == 0)
                         {
                             lightDist2 = lightDis;
-                            x2 = j;
+                            secondLight = j;
                         }
                         else
                         {
                             if (lightDis < lightDist2)
                             {
                                 lightDist2 = lightDis;
-                                x2 = j;
+                                secondLight = j;
                             }
                         }
                     }
@@ -541,15 +541,15 @@ namespace TaldadexLibrary
                         new Vector3(0, 0, 1));
                     currentEffect.Parameters["l1Int"].SetValue(1);
 
-                    // With an empty list, x and x2 stay -1 and the light slots get a zero
+                    // With an empty list, nearestLight and secondLight stay -1 and the light slots get a zero
                     // direction and zero intensity.
-                    if (x > -1)
+                    if (nearestLight > -1)
                     {
                         // This is the unnormalized vector from the ship to the light.
-                        lightPosition = lights[x].Position - position;
+                        lightPosition = lights[nearestLight].Position - position;
                         currentEffect.Parameters["lightDir2"].SetValue(
                             lightPosition);
-                        currentEffect.Parameters["l2Int"].SetValue(lights[x].Intensity);
+                        currentEffect.Parameters["l2Int"].SetValue(lights[nearestLight].Intensity);
                     }
                     else
                     {
@@ -558,12 +558,12 @@ namespace TaldadexLibrary
                         currentEffect.Parameters["l2Int"].SetValue(0);
                     }
 
-                    if (x2 > -1)
+                    if (secondLight > -1)
                     {
-                        lightPosition = lights[x2].Position - position;
+                        lightPosition = lights[secondLight].Position - position;
                         currentEffect.Parameters["lightDir3"].SetValue(
                             lightPosition);
-                        currentEffect.Parameters["l3Int"].SetValue(lights[x2].Intensity);
+                        currentEffect.Parameters["l3Int"].SetValue(lights[secondLight].Intensity);
                     }
                     else
                     {

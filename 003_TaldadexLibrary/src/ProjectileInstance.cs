@@ -86,8 +86,8 @@ namespace TaldadexLibrary
                                 // replaces it.
                                 float distance = 0;
                                 float distance2 = 0;
-                                int choice1 = -1;
-                                int choice2 = -1;
+                                int modelIndex = -1;
+                                int instanceIndex = -1;
                                 for (int i = 0; i < models.Count; i++)
                                 {
                                     for (int j = 0; j < models[i].Instance.Count; j++)
@@ -98,16 +98,16 @@ namespace TaldadexLibrary
                                             if (distance == 0)
                                             {
                                                 distance = distance2;
-                                                choice1 = i;
-                                                choice2 = j;
+                                                modelIndex = i;
+                                                instanceIndex = j;
                                             }
                                             else
                                             {
                                                 if (distance2 < distance)
                                                 {
                                                     distance = distance2;
-                                                    choice1 = i;
-                                                    choice2 = j;
+                                                    modelIndex = i;
+                                                    instanceIndex = j;
                                                 }
                                             }
                                         }
@@ -118,7 +118,7 @@ namespace TaldadexLibrary
                                     // The target is stored as indexes rather than a position: X is
                                     // the index in models and Y is the index in that model's
                                     // Instance list, for example (2, 5, 0).
-                                    this.iData.DestinationVector = new Vector3(choice1, choice2, 0);
+                                    this.iData.DestinationVector = new Vector3(modelIndex, instanceIndex, 0);
                                 }
                                 else
                                 {
@@ -155,8 +155,8 @@ namespace TaldadexLibrary
                                     // target is chosen.
                                     float distance = 0;
                                     float distance2 = 0;
-                                    int choice1 = -1;
-                                    int choice2 = -1;
+                                    int modelIndex = -1;
+                                    int instanceIndex = -1;
                                     for (int i = 0; i < models.Count; i++)
                                     {
                                         for (int j = 0; j < models[i].Instance.Count; j++)
@@ -167,16 +167,16 @@ namespace TaldadexLibrary
                                                 if (distance == 0)
                                                 {
                                                     distance = distance2;
-                                                    choice1 = i;
-                                                    choice2 = j;
+                                                    modelIndex = i;
+                                                    instanceIndex = j;
                                                 }
                                                 else
                                                 {
                                                     if (distance2 < distance)
                                                     {
                                                         distance = distance2;
-                                                        choice1 = i;
-                                                        choice2 = j;
+                                                        modelIndex = i;
+                                                        instanceIndex = j;
                                                     }
                                                 }
                                             }
@@ -184,7 +184,7 @@ namespace TaldadexLibrary
                                     }
                                     if (distance > 0)
                                     {
-                                        this.iData.DestinationVector = new Vector3(choice1, choice2, 0);
+                                        this.iData.DestinationVector = new Vector3(modelIndex, instanceIndex, 0);
                                     }
                                     else
                                     {
