@@ -186,27 +186,27 @@ namespace TaldadexLibrary
                                                     if (models[i].Instance[k].iData.TempV4 > 0.2f)
                                                     {
                                                         float oppLeg = models[i].Instance[k].iData.Position.X - models[d].Instance[s].iData.Position.X;
-                                                        float hypLeg = models[i].Instance[k].iData.Position.Y - models[d].Instance[s].iData.Position.Y;
+                                                        float adjLeg = models[i].Instance[k].iData.Position.Y - models[d].Instance[s].iData.Position.Y;
 
                                                         float dist = Vector3.Distance(models[i].Instance[k].iData.Position,
                                                             models[d].Instance[s].iData.Position);
 
                                                         // Adds a distance-scaled offset to the vertical leg.
-                                                        // At a distance of 2000, hypLeg grows by 130.
-                                                        hypLeg += (dist / 2000f) * 130;
+                                                        // At a distance of 2000, adjLeg grows by 130.
+                                                        adjLeg += (dist / 2000f) * 130;
 
                                                         // Atan2(x, y) measures the angle from the +Y axis,
                                                         // converted to degrees. For example, legs of 100 and
                                                         // 100 give 45.
-                                                        float FinalAngle = (float)(Math.Atan2(oppLeg, hypLeg) * (180.0f / Math.PI));
+                                                        float finalAngle = (float)(Math.Atan2(oppLeg, adjLeg) * (180.0f / Math.PI));
 
                                                         Matrix rotationMatrix;
                                                         rotationMatrix = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0),
                                                                                                        MathHelper.ToRadians(0),
-                                                                                                       MathHelper.ToRadians(-FinalAngle));
+                                                                                                       MathHelper.ToRadians(-finalAngle));
 
                                                         // The velocity is the negated Up vector of the
-                                                        // matrix rolled by -FinalAngle, scaled to 2000. This
+                                                        // matrix rolled by -finalAngle, scaled to 2000. This
                                                         // requires at least 18 projectile lists.
                                                         projectiles[17].AddProjectile(models[i].Instance[k].iData.Position, -rotationMatrix.Up * 2000, Vector3.Zero, false, 0, models[d].Instance[s].iData.Position);
                                                         // Zeroing TempV4 holds off the next shot until it is

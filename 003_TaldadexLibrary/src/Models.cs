@@ -453,15 +453,15 @@ namespace TaldadexLibrary
         /// <param name="gameTime"></param>
         protected Vector3 Move(Instance p, Vector3 destination, GameTime gameTime)
         {
-            Vector3 differentialVelocity = Vector3.Zero;
+            Vector3 offset = Vector3.Zero;
             float NormalCoeff;
             Vector3 accelVect = Vector3.Zero;
-            differentialVelocity.X = p.iData.Position.X - destination.X;
-            differentialVelocity.Y = p.iData.Position.Y - destination.Y;
+            offset.X = p.iData.Position.X - destination.X;
+            offset.Y = p.iData.Position.Y - destination.Y;
             
-            NormalCoeff = (float)Math.Sqrt((differentialVelocity.X) * (differentialVelocity.X) + (differentialVelocity.Y) * (differentialVelocity.Y));
-            accelVect.X = (differentialVelocity.X / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
-            accelVect.Y = (differentialVelocity.Y / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+            NormalCoeff = (float)Math.Sqrt((offset.X) * (offset.X) + (offset.Y) * (offset.Y));
+            accelVect.X = (offset.X / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+            accelVect.Y = (offset.Y / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
             p.iData.Velocity -= accelVect;
             NormalCoeff = (float)Math.Sqrt((p.iData.Velocity.X) * (p.iData.Velocity.X) + (p.iData.Velocity.Y) * (p.iData.Velocity.Y));
             if (NormalCoeff > maxSpeed)
@@ -469,7 +469,7 @@ namespace TaldadexLibrary
                 p.iData.Velocity = new Vector3((p.iData.Velocity.X / NormalCoeff) * maxSpeed, (p.iData.Velocity.Y / NormalCoeff) * maxSpeed, p.iData.Velocity.Z);
             }
 
-            return differentialVelocity;
+            return offset;
         }
 
         /// <summary>
