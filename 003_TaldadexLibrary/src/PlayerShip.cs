@@ -45,11 +45,11 @@ namespace TaldadexLibrary
         private int lives = 5;
 
         /// <summary>
-        /// powerUpTimer holds the seconds since the last power-up volley, and rot1 is the yellow pattern's
+        /// powerUpTimer holds the seconds since the last power-up volley, and yellowSpin is the yellow pattern's
         /// spin angle in degrees.
         /// </summary>
         private float powerUpTimer = 0f;
-        private float rot1;
+        private float yellowSpin;
 
         private int redEnergy = 0;
         private int blueEnergy = 0;
@@ -317,31 +317,31 @@ namespace TaldadexLibrary
                 powerUpTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
                 if (powerUpTimer > 0.05f)
                 {
-                    Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1));
+                    Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin));
                     // This needs at least 48 entries in projectiles. The eight shots are 45
-                    // degrees apart, and every other one uses -rot1, so the two sets of four turn
+                    // degrees apart, and every other one uses -yellowSpin, so the two sets of four turn
                     // in opposite directions.
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1), true, 0.6f, Vector3.Zero, pNum );
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 45));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 45), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 90));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 90), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 135));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 135), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 180));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 180), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 225));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 225), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 270));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 270), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 315));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 315), true, 0.6f, Vector3.Zero, pNum);
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin), true, 0.6f, Vector3.Zero, pNum );
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 45));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 45), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 90));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 90), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 135));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 135), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 180));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 180), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 225));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 225), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 270));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 270), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 315));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 315), true, 0.6f, Vector3.Zero, pNum);
 
                     powerUpTimer = 0;
                 }
 
                 // The pattern turns 180 degrees per second, which is half a turn each second.
-                rot1 += 180 * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                yellowSpin += 180 * (float)gameTime.ElapsedGameTime.TotalSeconds;
             }
             if (red > 0)
             {
