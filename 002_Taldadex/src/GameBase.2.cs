@@ -291,7 +291,7 @@ namespace Taldadex
                                             for (int v = 0; v < 40; v++)
                                             {
                                                 particles.TorpedoExplosionParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
-                                                particles.BitParticlers.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
+                                                particles.BitParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
 
                                             }
 
@@ -302,7 +302,7 @@ namespace Taldadex
                                             {
                                                 particles.ExplosionParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 0.1f, 0);
                                                 particles.SmokeParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 0.1f, 0);
-                                                particles.BitParticlers.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
+                                                particles.BitParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
                                             }
 
                                         }
@@ -316,7 +316,7 @@ namespace Taldadex
                                         }
                                         for (int v = 0; v < 20; v++)
                                         {
-                                            particles.BitParticlers.AddParticle(playerShip[i].Position, Vector3.Zero, 1f, 0);
+                                            particles.BitParticles.AddParticle(playerShip[i].Position, Vector3.Zero, 1f, 0);
                                         }
                                         // The projectile is always used up, whether the ship is
                                         // immune or not. k is stepped back so the element that
@@ -1413,7 +1413,7 @@ namespace Taldadex
 
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
 
                                                                     // This damage table is shared by all enemy branches.
@@ -1467,7 +1467,7 @@ namespace Taldadex
                                                                 case 1:
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     // xPos and yPos point from the shot to the model's
                                                                     // centre. Atan2 is given (x, y), so the angle is
@@ -1493,7 +1493,7 @@ namespace Taldadex
 
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
 
                                                                     if (projectiles[l].ProjectileTypeID == 0)
@@ -1578,7 +1578,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1645,7 +1645,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1705,7 +1705,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1765,7 +1765,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1835,7 +1835,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1905,7 +1905,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1970,7 +1970,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 float xPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.X - projectiles[l].Instance[m].iData.Position.X;
                                                                 float yPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.Y - projectiles[l].Instance[m].iData.Position.Y;
@@ -2003,7 +2003,7 @@ namespace Taldadex
 
                                                             for (int v = 0; v < 20; v++)
                                                             {
-                                                                particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                             }
                                                             if (projectiles[l].ProjectileTypeID == 0)
                                                             {
@@ -2097,7 +2097,7 @@ namespace Taldadex
 
                                                         for (int v = 0; v < 20; v++)
                                                         {
-                                                            particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                            particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                         }
 
                                                         if (projectiles[l].ProjectileTypeID == 0)
@@ -2432,7 +2432,7 @@ namespace Taldadex
                                                                     myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP = myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP - playerShield;
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     // Here a kill needs HP at 0 or below, whereas a shot
                                                                     // kills at HP under 1. The score goes to the ship
@@ -2527,7 +2527,7 @@ namespace Taldadex
                                                                     myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP = myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP - playerShield;
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     if (myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP <= 0f)
                                                                     {

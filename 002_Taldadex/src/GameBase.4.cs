@@ -39,7 +39,7 @@ namespace Taldadex
                             // particles are always spawned at size 1.
                             particles.ExplosionParticles.AddParticle(pos, Vector3.Zero, scale, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, scale, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                         }
 
                         // Three debris chunks are thrown in fully random 3D directions, each
@@ -147,7 +147,7 @@ namespace Taldadex
                         {
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             // Z is fixed at 0, so this debris stays in the play plane.
                             Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
@@ -412,7 +412,7 @@ namespace Taldadex
                         {
                             particles.ExplosionParticles.AddParticle(pos, Vector3.Zero, scale, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, scale, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                         }
 
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
@@ -479,7 +479,7 @@ namespace Taldadex
                         {
                             particles.ExplosionParticles.AddParticle(pos, Vector3.Zero, scale, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, scale, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                         }
 
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
@@ -547,7 +547,7 @@ namespace Taldadex
                         {
                             particles.ExplosionParticles.AddParticle(pos, Vector3.Zero, scale, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, scale, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                         }
 
                         projectiles[1].AddProjectile(pos, new Vector3(RandomBetween(-1500, 1500), RandomBetween(-1500, 1500), RandomBetween(-1500, 1500)), new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
@@ -617,7 +617,7 @@ namespace Taldadex
                         {
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
@@ -726,7 +726,7 @@ namespace Taldadex
                         {
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }
@@ -884,7 +884,7 @@ namespace Taldadex
                         {
                             particles.Explosion2Particles.AddParticle(pos, Vector3.Zero, 1, 0);
                             particles.SmokeParticles.AddParticle(pos, Vector3.Zero, 1, 0);
-                            particles.BitParticlers.AddParticle(pos, Vector3.Zero, 1, 0);
+                            particles.BitParticles.AddParticle(pos, Vector3.Zero, 1, 0);
                             Vector3 d = new Vector3(RandomBetween(-1, 1), RandomBetween(-1, 1), 0);
                             projectiles[1].AddProjectile(pos, d * 1500f, new Vector3(2, 0, 0), true, 3f, Vector3.Zero);
                         }

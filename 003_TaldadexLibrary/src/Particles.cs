@@ -588,7 +588,7 @@ namespace TaldadexLibrary
         public ParticleSystem CannonBeamParticles { get => cannonBeamParticles; set => cannonBeamParticles = value; }
         public ParticleSystem SmallSmokeParticles { get => smallSmokeParticles; set => smallSmokeParticles = value; }
         public ParticleSystem ExplosionBitsParticles { get => explosionBitsParticles; set => explosionBitsParticles = value; }
-        public ParticleSystem BitParticlers { get => bitParticles; set => bitParticles = value; }
+        public ParticleSystem BitParticles { get => bitParticles; set => bitParticles = value; }
         public ParticleSystem ExplosionNovaParticles { get => explosionNovaParticles; set => explosionNovaParticles = value; }
         public ParticleSystem GreenSmoke2Particles { get => greenSmoke2Particles; set => greenSmoke2Particles = value; }
         public ParticleSystem YellowFogParticles { get => yellowFogParticles; set => yellowFogParticles = value; }
@@ -932,9 +932,9 @@ namespace TaldadexLibrary
             ExplosionBitsParticles.DrawOrder = 300;
             game.Components.Add(ExplosionBitsParticles);
 
-            BitParticlers = new BitPS(game, content);
-            BitParticlers.DrawOrder = 300;
-            game.Components.Add(BitParticlers);
+            BitParticles = new BitPS(game, content);
+            BitParticles.DrawOrder = 300;
+            game.Components.Add(BitParticles);
 
             ExplosionNovaParticles = new ExplosionNovaPS(game, content);
             ExplosionNovaParticles.DrawOrder = 200;
@@ -1277,7 +1277,7 @@ namespace TaldadexLibrary
             CannonBeamParticles.Dispose();
             SmallSmokeParticles.Dispose();
             ExplosionBitsParticles.Dispose();
-            BitParticlers.Dispose();
+            BitParticles.Dispose();
             ExplosionNovaParticles.Dispose();
             GreenSmoke2Particles.Dispose();
             YellowFogParticles.Dispose();
@@ -1415,7 +1415,7 @@ namespace TaldadexLibrary
             CannonBeamParticles.SetCamera(view, projection);
             SmallSmokeParticles.SetCamera(view, projection);
             ExplosionBitsParticles.SetCamera(view, projection);
-            BitParticlers.SetCamera(view, projection);
+            BitParticles.SetCamera(view, projection);
             ExplosionNovaParticles.SetCamera(view, projection);
             GreenSmoke2Particles.SetCamera(view, projection);
             YellowFogParticles.SetCamera(view, projection);
