@@ -291,7 +291,7 @@ namespace Taldadex
                                             for (int v = 0; v < 40; v++)
                                             {
                                                 particles.TorpedoExplosionParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
-                                                particles.BitParticlers.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
+                                                particles.BitParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
 
                                             }
 
@@ -302,7 +302,7 @@ namespace Taldadex
                                             {
                                                 particles.ExplosionParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 0.1f, 0);
                                                 particles.SmokeParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 0.1f, 0);
-                                                particles.BitParticlers.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
+                                                particles.BitParticles.AddParticle(projectiles[j].Instance[k].iData.Position, Vector3.Zero, 1f, 0);
                                             }
 
                                         }
@@ -316,7 +316,7 @@ namespace Taldadex
                                         }
                                         for (int v = 0; v < 20; v++)
                                         {
-                                            particles.BitParticlers.AddParticle(playerShip[i].Position, Vector3.Zero, 1f, 0);
+                                            particles.BitParticles.AddParticle(playerShip[i].Position, Vector3.Zero, 1f, 0);
                                         }
                                         // The projectile is always used up, whether the ship is
                                         // immune or not. k is stepped back so the element that
@@ -1411,7 +1411,7 @@ namespace Taldadex
 
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
 
                                                                     // This damage table is shared by all enemy branches.
@@ -1465,7 +1465,7 @@ namespace Taldadex
                                                                 case 1:
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     // xPos and yPos point from the shot to the model's
                                                                     // centre. Atan2 is given (x, y), so the angle is
@@ -1491,7 +1491,7 @@ namespace Taldadex
 
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                     }
 
                                                                     if (projectiles[l].ProjectileTypeID == 0)
@@ -1576,7 +1576,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1643,7 +1643,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1703,7 +1703,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1763,7 +1763,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1833,7 +1833,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1903,7 +1903,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 if (projectiles[l].ProjectileTypeID == 0)
                                                                 {
@@ -1968,7 +1968,7 @@ namespace Taldadex
 
                                                                 for (int v = 0; v < 20; v++)
                                                                 {
-                                                                    particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                    particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                                 }
                                                                 float xPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.X - projectiles[l].Instance[m].iData.Position.X;
                                                                 float yPos = myLevel.MiniLevel[i].Models[j].Instance[k].iData.Position.Y - projectiles[l].Instance[m].iData.Position.Y;
@@ -2001,7 +2001,7 @@ namespace Taldadex
 
                                                             for (int v = 0; v < 20; v++)
                                                             {
-                                                                particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                                particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                             }
                                                             if (projectiles[l].ProjectileTypeID == 0)
                                                             {
@@ -2095,7 +2095,7 @@ namespace Taldadex
 
                                                         for (int v = 0; v < 20; v++)
                                                         {
-                                                            particles.BitParticlers.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
+                                                            particles.BitParticles.AddParticle(projectiles[l].Instance[m].iData.Position, Vector3.Zero, 1f, 0);
                                                         }
 
                                                         if (projectiles[l].ProjectileTypeID == 0)
@@ -2430,7 +2430,7 @@ namespace Taldadex
                                                                     myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP = myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP - playerShield;
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     // Here a kill needs HP at 0 or below, whereas a shot
                                                                     // kills at HP under 1. The score goes to the ship
@@ -2525,7 +2525,7 @@ namespace Taldadex
                                                                     myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP = myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP - playerShield;
                                                                     for (int v = 0; v < 20; v++)
                                                                     {
-                                                                        particles.BitParticlers.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
+                                                                        particles.BitParticles.AddParticle(playerShip[l].Position, Vector3.Zero, 1f, 0);
                                                                     }
                                                                     if (myLevel.MiniLevel[i].Models[j].Instance[k].iData.HP <= 0f)
                                                                     {

@@ -122,9 +122,7 @@ namespace TaldadexLibrary
 
         public static float RandomBetween(float min, float max)
         {
-            float number = min + (float)random.NextDouble() * (max - min);
-
-            return number;
+            return min + (float)random.NextDouble() * (max - min);
         }
 
         [ContentSerializerIgnore]
@@ -250,9 +248,9 @@ namespace TaldadexLibrary
             }
             else if (modelID == 17)
             {
-                Vector3 temp = new Vector3(RandomBetween(-1000, 1000), RandomBetween(-1000, 1000), 0);
-                temp.Normalize();
-                instance[instance.Count - 1].iData.Velocity = temp * maxSpeed;
+                Vector3 direction = new Vector3(RandomBetween(-1000, 1000), RandomBetween(-1000, 1000), 0);
+                direction.Normalize();
+                instance[instance.Count - 1].iData.Velocity = direction * maxSpeed;
                 instance[instance.Count - 1].iData.Scale = RandomBetween(0.25f, 0.5f);
             }
             else if (modelID == 22)
@@ -401,20 +399,20 @@ namespace TaldadexLibrary
             }
         }
 
-        public static float WrapAngle(float radians)
+        public static float WrapAngle(float degrees)
         {
-            while (radians < -180)
+            while (degrees < -180)
             {
-                radians += 360;
+                degrees += 360;
             }
-            while (radians > 180)
+            while (degrees > 180)
             {
-                radians -= 360;
+                degrees -= 360;
             }
 
 
 
-            return radians;
+            return degrees;
 
         }
         #endregion
@@ -455,15 +453,15 @@ namespace TaldadexLibrary
         /// <param name="gameTime"></param>
         protected Vector3 Move(Instance p, Vector3 destination, GameTime gameTime)
         {
-            Vector3 differentialVelocity = Vector3.Zero;
+            Vector3 offset = Vector3.Zero;
             float NormalCoeff;
             Vector3 accelVect = Vector3.Zero;
-            differentialVelocity.X = p.iData.Position.X - destination.X;
-            differentialVelocity.Y = p.iData.Position.Y - destination.Y;
+            offset.X = p.iData.Position.X - destination.X;
+            offset.Y = p.iData.Position.Y - destination.Y;
             
-            NormalCoeff = (float)Math.Sqrt((differentialVelocity.X) * (differentialVelocity.X) + (differentialVelocity.Y) * (differentialVelocity.Y));
-            accelVect.X = (differentialVelocity.X / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
-            accelVect.Y = (differentialVelocity.Y / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+            NormalCoeff = (float)Math.Sqrt((offset.X) * (offset.X) + (offset.Y) * (offset.Y));
+            accelVect.X = (offset.X / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+            accelVect.Y = (offset.Y / NormalCoeff) * (maxSpeed * 6) * (float)gameTime.ElapsedGameTime.TotalSeconds;
             p.iData.Velocity -= accelVect;
             NormalCoeff = (float)Math.Sqrt((p.iData.Velocity.X) * (p.iData.Velocity.X) + (p.iData.Velocity.Y) * (p.iData.Velocity.Y));
             if (NormalCoeff > maxSpeed)
@@ -471,7 +469,7 @@ namespace TaldadexLibrary
                 p.iData.Velocity = new Vector3((p.iData.Velocity.X / NormalCoeff) * maxSpeed, (p.iData.Velocity.Y / NormalCoeff) * maxSpeed, p.iData.Velocity.Z);
             }
 
-            return differentialVelocity;
+            return offset;
         }
 
         /// <summary>
@@ -613,41 +611,39 @@ namespace TaldadexLibrary
                 {
                     if (i.iData.Active == true)
                     {
-                        int j1 = -1;
-                        int j2 = -1;
-                        float j1Dist = 0.0f;
-                        float j2Dist = 0.0f;
+                        int nearestLight = -1;
+                        int secondLight = -1;
+                        float nearestDist = 0.0f;
+                        float secondDist = 0.0f;
                         for (int j = 0; j < lights.Count; j++)
                         {
-                            Vector3 temp = lights[j].Position - i.iData.Position;
-
                             float dist = Vector3.Distance(i.iData.Position, lights[j].Position);
                             dist = dist / lights[j].Intensity;
-                            if (j1Dist == 0)
+                            if (nearestDist == 0)
                             {
-                                j1Dist = dist;
-                                j1 = j;
+                                nearestDist = dist;
+                                nearestLight = j;
                             }
-                            else if (dist < j1Dist)
+                            else if (dist < nearestDist)
                             {
-                                j2Dist = j1Dist;
-                                j2 = j1;
-                                j1Dist = dist;
-                                j1 = j;
+                                secondDist = nearestDist;
+                                secondLight = nearestLight;
+                                nearestDist = dist;
+                                nearestLight = j;
                             }
                             else
                             {
-                                if (j2Dist == 0)
+                                if (secondDist == 0)
                                 {
-                                    j2Dist = dist;
-                                    j2 = j;
+                                    secondDist = dist;
+                                    secondLight = j;
                                 }
                                 else
                                 {
-                                    if (dist < j2Dist)
+                                    if (dist < secondDist)
                                     {
-                                        j2Dist = dist;
-                                        j2 = j;
+                                        secondDist = dist;
+                                        secondLight = j;
                                     }
                                 }
                             }
@@ -695,12 +691,12 @@ namespace TaldadexLibrary
                                 effect.Parameters["lightDir1"].SetValue(new Vector3(0, 0, 1));
                                 effect.Parameters["l1Int"].SetValue(1);
 
-                                if (j1 > -1)
+                                if (nearestLight > -1)
                                 {
 
-                                    Vector3 temp1 = lights[j1].Position - i.iData.Position;
-                                    effect.Parameters["lightDir2"].SetValue(temp1);
-                                    effect.Parameters["l2Int"].SetValue(lights[j1].Intensity);
+                                    Vector3 lightDirection = lights[nearestLight].Position - i.iData.Position;
+                                    effect.Parameters["lightDir2"].SetValue(lightDirection);
+                                    effect.Parameters["l2Int"].SetValue(lights[nearestLight].Intensity);
                                 }
                                 else
                                 {
@@ -708,11 +704,11 @@ namespace TaldadexLibrary
                                     effect.Parameters["l2Int"].SetValue(0);
                                 }
 
-                                if (j2 > -1)
+                                if (secondLight > -1)
                                 {
-                                    Vector3 temp1 = lights[j2].Position - i.iData.Position;
-                                    effect.Parameters["lightDir3"].SetValue(temp1);
-                                    effect.Parameters["l3Int"].SetValue(lights[j2].Intensity);
+                                    Vector3 lightDirection = lights[secondLight].Position - i.iData.Position;
+                                    effect.Parameters["lightDir3"].SetValue(lightDirection);
+                                    effect.Parameters["l3Int"].SetValue(lights[secondLight].Intensity);
                                 }
                                 else
                                 {

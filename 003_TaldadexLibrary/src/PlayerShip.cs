@@ -45,11 +45,11 @@ namespace TaldadexLibrary
         private int lives = 5;
 
         /// <summary>
-        /// temp1 holds the seconds since the last power-up volley, and rot1 is the yellow pattern's
+        /// powerUpTimer holds the seconds since the last power-up volley, and yellowSpin is the yellow pattern's
         /// spin angle in degrees.
         /// </summary>
-        private float temp1 = 0f;
-        private float rot1;
+        private float powerUpTimer = 0f;
+        private float yellowSpin;
 
         private int redEnergy = 0;
         private int blueEnergy = 0;
@@ -312,43 +312,43 @@ namespace TaldadexLibrary
             if (yellow > 0)
             {
                 yellow -= (float)gameTime.ElapsedGameTime.TotalSeconds;
-                // temp1 is shared with the red timer, so with both power-ups active it advances
+                // powerUpTimer is shared with the red timer, so with both power-ups active it advances
                 // twice per frame.
-                temp1 += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                if (temp1 > 0.05f)
+                powerUpTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                if (powerUpTimer > 0.05f)
                 {
-                    Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1));
+                    Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin));
                     // This needs at least 48 entries in projectiles. The eight shots are 45
-                    // degrees apart, and every other one uses -rot1, so the two sets of four turn
+                    // degrees apart, and every other one uses -yellowSpin, so the two sets of four turn
                     // in opposite directions.
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1), true, 0.6f, Vector3.Zero, pNum );
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 45));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 45), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 90));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 90), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 135));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 135), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 180));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 180), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 225));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 225), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(rot1 + 270));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, rot1 + 270), true, 0.6f, Vector3.Zero, pNum);
-                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-rot1 + 315));
-                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -rot1 + 315), true, 0.6f, Vector3.Zero, pNum);
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin), true, 0.6f, Vector3.Zero, pNum );
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 45));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 45), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 90));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 90), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 135));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 135), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 180));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 180), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 225));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 225), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(yellowSpin + 270));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, yellowSpin + 270), true, 0.6f, Vector3.Zero, pNum);
+                    matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(-yellowSpin + 315));
+                    projectiles[47].AddProjectile(position, matrx.Up * 3000, new Vector3(0, 0, -yellowSpin + 315), true, 0.6f, Vector3.Zero, pNum);
 
-                    temp1 = 0;
+                    powerUpTimer = 0;
                 }
 
                 // The pattern turns 180 degrees per second, which is half a turn each second.
-                rot1 += 180 * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                yellowSpin += 180 * (float)gameTime.ElapsedGameTime.TotalSeconds;
             }
             if (red > 0)
             {
-                temp1 += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                powerUpTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
                 // Bursts fire at most every 0.25 s, so red = 4 gives four bursts over about one
                 // second.
-                if (temp1 > 0.25f)
+                if (powerUpTimer > 0.25f)
                 {
                     red -= 1;
                     // The fan holds 30 shots 3 degrees apart, from 135 to 222 degrees, fired along
@@ -358,7 +358,7 @@ namespace TaldadexLibrary
                         Matrix matrx = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(0f), MathHelper.ToRadians(0f), MathHelper.ToRadians(i * 3 + 135));
                         projectiles[45].AddProjectile(position, matrx.Down * 2000, Vector3.Zero, false, 0, Vector3.Zero, pNum);
                     }
-                    temp1 = 0;
+                    powerUpTimer = 0;
                 }
             }
 
@@ -465,8 +465,8 @@ namespace TaldadexLibrary
         {
             Vector3 lightPosition;
             float lightDis;
-            int x = -1;
-            int x2 = -1;
+            int nearestLight = -1;
+            int secondLight = -1;
             float lightDist1 = 0;
             float lightDist2 = 0;
 
@@ -480,7 +480,7 @@ namespace TaldadexLibrary
                 if (lightDist1 == 0)
                 {
                     lightDist1 = lightDis;
-                    x = j;
+                    nearestLight = j;
                 }
                 else
                 {
@@ -488,9 +488,9 @@ namespace TaldadexLibrary
                     if (lightDis < lightDist1)
                     {
                         lightDist2 = lightDist1;
-                        x2 = x;
+                        secondLight = nearestLight;
                         lightDist1 = lightDis;
-                        x = j;
+                        nearestLight = j;
                     }
                     else
                     {
@@ -499,14 +499,14 @@ namespace TaldadexLibrary
                         if (lightDist2 == 0)
                         {
                             lightDist2 = lightDis;
-                            x2 = j;
+                            secondLight = j;
                         }
                         else
                         {
                             if (lightDis < lightDist2)
                             {
                                 lightDist2 = lightDis;
-                                x2 = j;
+                                secondLight = j;
                             }
                         }
                     }
@@ -541,15 +541,15 @@ namespace TaldadexLibrary
                         new Vector3(0, 0, 1));
                     currentEffect.Parameters["l1Int"].SetValue(1);
 
-                    // With an empty list, x and x2 stay -1 and the light slots get a zero
+                    // With an empty list, nearestLight and secondLight stay -1 and the light slots get a zero
                     // direction and zero intensity.
-                    if (x > -1)
+                    if (nearestLight > -1)
                     {
                         // This is the unnormalized vector from the ship to the light.
-                        lightPosition = lights[x].Position - position;
+                        lightPosition = lights[nearestLight].Position - position;
                         currentEffect.Parameters["lightDir2"].SetValue(
                             lightPosition);
-                        currentEffect.Parameters["l2Int"].SetValue(lights[x].Intensity);
+                        currentEffect.Parameters["l2Int"].SetValue(lights[nearestLight].Intensity);
                     }
                     else
                     {
@@ -558,12 +558,12 @@ namespace TaldadexLibrary
                         currentEffect.Parameters["l2Int"].SetValue(0);
                     }
 
-                    if (x2 > -1)
+                    if (secondLight > -1)
                     {
-                        lightPosition = lights[x2].Position - position;
+                        lightPosition = lights[secondLight].Position - position;
                         currentEffect.Parameters["lightDir3"].SetValue(
                             lightPosition);
-                        currentEffect.Parameters["l3Int"].SetValue(lights[x2].Intensity);
+                        currentEffect.Parameters["l3Int"].SetValue(lights[secondLight].Intensity);
                     }
                     else
                     {

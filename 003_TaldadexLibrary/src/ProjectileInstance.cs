@@ -31,8 +31,8 @@ namespace TaldadexLibrary
             // The clip player runs at 30 and loops the "Take 001" clip, so every projectile model
             // must contain a clip with exactly that name or the lookup throws.
             this.iData.ClipPlayer = new ClipPlayer(skd, 30f);
-            AnimationClip Clip = skd.AnimationClips["Take 001"];
-            this.iData.ClipPlayer.Play(Clip, 0, 1, true);
+            AnimationClip clip = skd.AnimationClips["Take 001"];
+            this.iData.ClipPlayer.Play(clip, 0, 1, true);
             this.iData.DestinationVector = destinationVector;
         }
 
@@ -49,8 +49,8 @@ namespace TaldadexLibrary
             this.iData.UsesLifeSpan = useslife;
             this.iData.LifeSpan = lifetime;
             this.iData.ClipPlayer = new ClipPlayer(skd, 30f);
-            AnimationClip Clip = skd.AnimationClips["Take 001"];
-            this.iData.ClipPlayer.Play(Clip, 0, 1, true);
+            AnimationClip clip = skd.AnimationClips["Take 001"];
+            this.iData.ClipPlayer.Play(clip, 0, 1, true);
             this.iData.DestinationVector = destinationVector;
             this.iData.Owner = owner;
         }
@@ -86,8 +86,8 @@ namespace TaldadexLibrary
                                 // replaces it.
                                 float distance = 0;
                                 float distance2 = 0;
-                                int choice1 = -1;
-                                int choice2 = -1;
+                                int modelIndex = -1;
+                                int instanceIndex = -1;
                                 for (int i = 0; i < models.Count; i++)
                                 {
                                     for (int j = 0; j < models[i].Instance.Count; j++)
@@ -98,16 +98,16 @@ namespace TaldadexLibrary
                                             if (distance == 0)
                                             {
                                                 distance = distance2;
-                                                choice1 = i;
-                                                choice2 = j;
+                                                modelIndex = i;
+                                                instanceIndex = j;
                                             }
                                             else
                                             {
                                                 if (distance2 < distance)
                                                 {
                                                     distance = distance2;
-                                                    choice1 = i;
-                                                    choice2 = j;
+                                                    modelIndex = i;
+                                                    instanceIndex = j;
                                                 }
                                             }
                                         }
@@ -118,7 +118,7 @@ namespace TaldadexLibrary
                                     // The target is stored as indexes rather than a position: X is
                                     // the index in models and Y is the index in that model's
                                     // Instance list, for example (2, 5, 0).
-                                    this.iData.DestinationVector = new Vector3(choice1, choice2, 0);
+                                    this.iData.DestinationVector = new Vector3(modelIndex, instanceIndex, 0);
                                 }
                                 else
                                 {
@@ -155,8 +155,8 @@ namespace TaldadexLibrary
                                     // target is chosen.
                                     float distance = 0;
                                     float distance2 = 0;
-                                    int choice1 = -1;
-                                    int choice2 = -1;
+                                    int modelIndex = -1;
+                                    int instanceIndex = -1;
                                     for (int i = 0; i < models.Count; i++)
                                     {
                                         for (int j = 0; j < models[i].Instance.Count; j++)
@@ -167,16 +167,16 @@ namespace TaldadexLibrary
                                                 if (distance == 0)
                                                 {
                                                     distance = distance2;
-                                                    choice1 = i;
-                                                    choice2 = j;
+                                                    modelIndex = i;
+                                                    instanceIndex = j;
                                                 }
                                                 else
                                                 {
                                                     if (distance2 < distance)
                                                     {
                                                         distance = distance2;
-                                                        choice1 = i;
-                                                        choice2 = j;
+                                                        modelIndex = i;
+                                                        instanceIndex = j;
                                                     }
                                                 }
                                             }
@@ -184,7 +184,7 @@ namespace TaldadexLibrary
                                     }
                                     if (distance > 0)
                                     {
-                                        this.iData.DestinationVector = new Vector3(choice1, choice2, 0);
+                                        this.iData.DestinationVector = new Vector3(modelIndex, instanceIndex, 0);
                                     }
                                     else
                                     {
@@ -293,14 +293,14 @@ namespace TaldadexLibrary
         }
 
         /// <summary>
-        /// Despite the parameter name, this works in degrees and wraps the value into [-180, 180].
+        /// Works in degrees and wraps the value into [-180, 180].
         /// For example 270 becomes -90.
         /// </summary>
-        public static float WrapAngle(float radians)
+        public static float WrapAngle(float degrees)
         {
-            while (radians < -180) radians += 360;
-            while (radians > 180) radians -= 360;
-            return radians;
+            while (degrees < -180) degrees += 360;
+            while (degrees > 180) degrees -= 360;
+            return degrees;
         }
     }
 }
