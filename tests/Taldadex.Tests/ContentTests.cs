@@ -47,7 +47,7 @@ namespace Taldadex.Tests
             ContentManager content = new ContentManager(harness.Game.Services, "Content");
             string processor = null;
             int assets = 0;
-            foreach (string line in File.ReadAllLines(Path.Combine(directory, "002_Taldadex", "Content", "Content.mgcb")))
+            foreach (string line in File.ReadAllLines(Path.Combine(directory, "Taldadex", "Content", "Content.mgcb")))
             {
                 if (line.StartsWith("/processor:"))
                     processor = line.Substring("/processor:".Length);
