@@ -22,7 +22,7 @@ namespace Taldadex.Screens
             : base("Controls")
         {
             MenuEntry backMenuEntry = new MenuEntry("Main Menu");
-            backMenuEntry.Selected += BackEntrySelected;
+            backMenuEntry.Selected += OnCancel;
             MenuEntries.Add(backMenuEntry);
         }
 
@@ -35,11 +35,6 @@ namespace Taldadex.Screens
             border = new Rectangle(ScreenManager.Game.GraphicsDevice.Viewport.Width / 20, ScreenManager.Game.GraphicsDevice.Viewport.Height / 7 * 2, ScreenManager.Game.GraphicsDevice.Viewport.Width / 20 * 18, (int)((ScreenManager.Game.GraphicsDevice.Viewport.Height / 7) * 4.5f));
 
             base.LoadContent();
-        }
-
-        void BackEntrySelected(object sender, EventArgs e)
-        {
-            ExitScreen();
         }
 
         public override void Draw(GameTime gameTime)

@@ -38,7 +38,7 @@ namespace Taldadex.Screens
             Level5HighscoresMenuEntry.Selected += Level5HSEntrySelected;
             Level6HighscoresMenuEntry.Selected += Level6HSEntrySelected;
             VortexHighscoresMenuEntry.Selected += VortexHSEntrySelected;
-            BackMenuEntry.Selected += BackEntrySelected;
+            BackMenuEntry.Selected += OnCancel;
 
             MenuEntries.Add(SessionHighscoresMenuEntry);
             MenuEntries.Add(Level1HighscoresMenuEntry);
@@ -111,12 +111,6 @@ namespace Taldadex.Screens
             ScreenManager.AddScreen(new LevelHighscoreScreen());
         }
 
-
-        void BackEntrySelected(object sender, EventArgs e)
-        {
-            // Closing this screen shows the main menu that opened it.
-            ExitScreen();
-        }
 
         public override void Draw(GameTime gameTime)
         {

@@ -29,7 +29,7 @@ namespace Taldadex.Screens
         {
             MenuEntry backEntry = new MenuEntry("Back");
 
-            backEntry.Selected += new EventHandler<EventArgs>(BackEntrySelected);
+            backEntry.Selected += new EventHandler<EventArgs>(OnCancel);
 
             MenuEntries.Add(backEntry);
   
@@ -160,14 +160,6 @@ namespace Taldadex.Screens
                         break;
                     }
             }
-        }
-
-        /// <summary>
-        /// Going back closes this screen, which shows the HighscoresScreen that opened it.
-        /// </summary>
-        void BackEntrySelected(object sender, EventArgs e)
-        {
-            ExitScreen();
         }
 
         public override void Draw(GameTime gameTime)
